@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using WelvaRio.DataObjects;
-using WelvaRio.Twin;
 
 namespace Universal
 {

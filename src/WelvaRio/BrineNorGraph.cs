@@ -6,15 +6,6 @@ using System.ComponentModel;
 namespace WelvaRio
 {
     /// <summary>
-    /// Handlers receive the Scaling in use, with ClientRect and PlotRect already set, and the
-    /// Graphics being drawn on.
-    /// </summary>
-    public delegate void GraphDrawingEvent
-    (object Sender,
-            TGraphScaling Scaling,
-    Graphics Canvas);
-
-    /// <summary>
     /// Draws a title, a framed plot area and four axes. Client code draws the data through
     /// OnDrawing and OnDrawn, using the PlotRect passed in.
     /// </summary>

@@ -1,8 +1,0 @@
-namespace WelvaRio
-{
-    /// <summary>
-    /// Horizontal line, vertical line, or both crossing.
-    /// </summary>
-    public enum TCursorStyle { ctHorizontal, ctVertical, ctCross };
-
-}

@@ -1,9 +1,0 @@
-namespace WelvaRio
-{
-	/// <summary>
-	/// Marker shapes drawn at each data point.
-	/// </summary>
-	public enum TDataPointStyle { Plus, Cross, Diamond, Square, Circle, Triangle }
-
-
-}
