@@ -192,6 +192,7 @@ namespace Universal
             {
                 return;
             }
+            ((CPrintableReport)Report).Print();
         }
         /// <summary>
         /// exports the report to a pdf at this tab page index in the application
