@@ -107,7 +107,7 @@ namespace WelvaRio {
 
 				// Anything below zero gets a light grey area to indicate that it is not real
 				// data. currently this mean not measuring anything good.
-				if ( YData.GetData( i ) < 0 && i < nCount - 1 ) {
+				if ( i < nCount - 1 && YData.GetData( i ) < 0 ) {
 					double x0 = XData.GetData( i );
 					double x1 = XData.GetData( i + 1 );
 					// Only the X pixel positions matter here; Y is replaced with the plot
