@@ -385,8 +385,13 @@ namespace Universal
 
             base.Disconnect();
 
-            m_Port.DiscardInBuffer();
-            m_Port.DiscardOutBuffer();
+            try
+            {
+                m_Port.DiscardInBuffer();
+                m_Port.DiscardOutBuffer();
+            }
+            catch
+            { }
             m_Port.Close();
             m_Port.Dispose();
             m_Port = null;
