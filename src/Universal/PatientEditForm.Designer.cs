@@ -56,6 +56,7 @@ namespace Universal
             // 
             // labelLastName
             // 
+            this.labelLastName.AutoSize = true;
             this.labelLastName.Location = new System.Drawing.Point(12, 15);
             this.labelLastName.Name = "labelLastName";
             this.labelLastName.Size = new System.Drawing.Size(90, 13);
@@ -71,6 +72,7 @@ namespace Universal
             // 
             // labelFirstName
             // 
+            this.labelFirstName.AutoSize = true;
             this.labelFirstName.Location = new System.Drawing.Point(12, 41);
             this.labelFirstName.Name = "labelFirstName";
             this.labelFirstName.Size = new System.Drawing.Size(90, 13);
@@ -86,6 +88,7 @@ namespace Universal
             // 
             // labelMiddleName
             // 
+            this.labelMiddleName.AutoSize = true;
             this.labelMiddleName.Location = new System.Drawing.Point(12, 67);
             this.labelMiddleName.Name = "labelMiddleName";
             this.labelMiddleName.Size = new System.Drawing.Size(90, 13);
@@ -101,6 +104,7 @@ namespace Universal
             // 
             // labelPatientID
             // 
+            this.labelPatientID.AutoSize = true;
             this.labelPatientID.Location = new System.Drawing.Point(12, 93);
             this.labelPatientID.Name = "labelPatientID";
             this.labelPatientID.Size = new System.Drawing.Size(90, 13);
@@ -116,6 +120,7 @@ namespace Universal
             // 
             // labelDOB
             // 
+            this.labelDOB.AutoSize = true;
             this.labelDOB.Location = new System.Drawing.Point(12, 119);
             this.labelDOB.Name = "labelDOB";
             this.labelDOB.Size = new System.Drawing.Size(90, 13);
@@ -132,6 +137,7 @@ namespace Universal
             // 
             // labelGender
             // 
+            this.labelGender.AutoSize = true;
             this.labelGender.Location = new System.Drawing.Point(12, 145);
             this.labelGender.Name = "labelGender";
             this.labelGender.Size = new System.Drawing.Size(90, 13);
@@ -151,6 +157,7 @@ namespace Universal
             // 
             // labelHeight
             // 
+            this.labelHeight.AutoSize = true;
             this.labelHeight.Location = new System.Drawing.Point(12, 171);
             this.labelHeight.Name = "labelHeight";
             this.labelHeight.Size = new System.Drawing.Size(90, 13);
@@ -166,6 +173,7 @@ namespace Universal
             // 
             // labelWeight
             // 
+            this.labelWeight.AutoSize = true;
             this.labelWeight.Location = new System.Drawing.Point(12, 197);
             this.labelWeight.Name = "labelWeight";
             this.labelWeight.Size = new System.Drawing.Size(90, 13);
@@ -181,6 +189,7 @@ namespace Universal
             // 
             // labelPhysician
             // 
+            this.labelPhysician.AutoSize = true;
             this.labelPhysician.Location = new System.Drawing.Point(12, 223);
             this.labelPhysician.Name = "labelPhysician";
             this.labelPhysician.Size = new System.Drawing.Size(90, 13);
@@ -196,6 +205,7 @@ namespace Universal
             // 
             // labelNote1
             // 
+            this.labelNote1.AutoSize = true;
             this.labelNote1.Location = new System.Drawing.Point(12, 249);
             this.labelNote1.Name = "labelNote1";
             this.labelNote1.Size = new System.Drawing.Size(90, 13);
@@ -213,6 +223,7 @@ namespace Universal
             // 
             // labelNote2
             // 
+            this.labelNote2.AutoSize = true;
             this.labelNote2.Location = new System.Drawing.Point(12, 315);
             this.labelNote2.Name = "labelNote2";
             this.labelNote2.Size = new System.Drawing.Size(90, 13);
