@@ -42,7 +42,9 @@ namespace Universal
 
         private void CaseAddedTriggered(CCaseManager Sender, CCaseFile CaseFile)
         {
+            // A case opened or generated is shown in the Report.
             m_CurrentCase = CaseFile;
+            tabControlMain.SelectedTab = tabPageReport;
         }
 
         private void CaseRemovedTriggered(CCaseManager Sender, CCaseFile CaseFile)
