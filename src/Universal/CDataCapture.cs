@@ -68,7 +68,7 @@ namespace Universal
             COxiData oSourceData = m_OximeterDump as COxiData;
 
             // Only the focused recording's header is checked for a checksum error.
-            if (this.listRecordings.SelectedIndex < 0 || oSourceData.GetHeaderType(this.listRecordings.SelectedIndex) == 0x20)
+            if (oSourceData.GetHeaderType(this.listRecordings.SelectedIndex) == 0x20)
             {
                 this.buttonGenerateCase.Enabled = false;
             }

@@ -95,8 +95,8 @@ namespace Universal.Tests
             Assert.Equal(new[] { Listed(new DateTime(2024, 3, 5, 9, 0, 0), new DateTime(2024, 3, 5, 9, 9, 58)), "*** Checksum Error ***" }, cList.Items.Cast<string>());
             Assert.False((bool)Field(cCapture, "m_InCapture"));
             Assert.True(cGenerate.Enabled);
-            cList.ClearSelected();
-            cList.SelectedIndex = 1;
+            cList.SetSelected(1, true);
+            cList.SetSelected(0, false);
             Assert.False(cGenerate.Enabled);
         }
 
