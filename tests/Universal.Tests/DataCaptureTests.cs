@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -166,6 +167,70 @@ namespace Universal.Tests
             Answered(cCapture, "buttonRemove", null);
 
             Assert.Equal(new[] { "Brown" + sSep, "Adams" + sSep }, Find<ListBox>(NewCapture(sFile), "listPatients").Items.Cast<string>());
+        }
+
+        /// <summary>
+        /// A pseudo-terminal linked as Port, as stubs/oximeter.sh makes it, that echoes what it is sent.
+        /// </summary>
+        private static Process Device(string Port)
+        {
+            File.Delete(Port);
+            Process cDevice = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + Port + ",raw,echo=0 PIPE") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(Port); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            return cDevice;
+        }
+
+        [Fact]
+        public void RefreshListsThePortAndChoosingItSavesItInTheOptions()
+        {
+            using (Process cDevice = Device("/dev/ttyUSB7"))
+            {
+                CDataCapture cCapture = NewCapture("");
+                ComboBox cPorts = Find<ComboBox>(cCapture, "comboCOMPorts");
+                Find<Button>(cCapture, "buttonRefresh").PerformClick();
+                cDevice.Kill();
+                File.Delete("/dev/ttyUSB7");
+
+                Assert.Contains("/dev/ttyUSB7", cPorts.Items.Cast<string>());
+                cPorts.SelectedItem = "/dev/ttyUSB7";
+                Assert.Equal("/dev/ttyUSB7", new COptions().COMPort);
+            }
+        }
+
+        [Fact]
+        public void LosingTheConnectionShowsTheMessage()
+        {
+            // Mono opens a pseudo-terminal only with stubs/ptymodem.c preloaded, as .ci/run does.
+            string sPort = Path.Combine(Path.GetTempPath(), "oximeter-test-port");
+            using (Process cDevice = Device(sPort))
+            using (DialogAnswerer cAnswerer = new DialogAnswerer())
+            {
+                COptions cOptions = new COptions();
+                cOptions.COMPort = sPort;
+                CDataCapture cCapture = new CDataCapture();
+                cCapture.Options = cOptions;
+                cCapture.InitializeMembers();
+                // The lost connection comes back from the reading thread through the control's
+                // window, as in the program.
+                cCapture.CreateControl();
+                Find<Button>(cCapture, "buttonConnect").PerformClick();
+                Assert.Empty(cAnswerer.Captions);
+                Assert.False(Find<Button>(cCapture, "buttonConnect").Enabled);
+
+                cDevice.Kill();
+                File.Delete(sPort);
+                for (int i = 0; i < 100 && cAnswerer.Captions.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+
+                Assert.Equal(new[] { "Oximeter" }, cAnswerer.Captions);
+                Assert.True(Find<Button>(cCapture, "buttonConnect").Enabled);
+            }
         }
     }
 }
