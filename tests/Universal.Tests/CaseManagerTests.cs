@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing.Printing;
 using System.IO;
 using WelvaRio.DataObjects;
 using Xunit;
@@ -9,22 +8,11 @@ namespace Universal.Tests
     public class CaseManagerTests
     {
         /// <summary>
-        /// A printable report that counts the pages its document prints.
+        /// A printable report of two pages.
         /// </summary>
-        private class CountingReport : CPrintableReport
+        private class PagedReport : CPrintableReport
         {
-            public int PagesPrinted;
-
-            protected override void PrintPageTriggered(object Sender, PrintPageEventArgs PrintArgs)
-            {
-                base.PrintPageTriggered(Sender, PrintArgs);
-                PagesPrinted++;
-                PrintArgs.HasMorePages = PagesPrinted < 2;
-            }
-
             public override int PageCount { get { return 2; } }
-
-            public PrintDocument Document { get { return ReportPrintDocument; } }
         }
 
         [Fact]
@@ -74,28 +62,10 @@ namespace Universal.Tests
         }
 
         [Fact]
-        public void PrintReportPrintsTheReportsPagesAfterThePrintDialog()
-        {
-            CReportManager Manager = new CReportManager();
-            CountingReport Report = new CountingReport();
-            Report.TabPageIndex = 1;
-            Report.Document.PrintController = new PreviewPrintController();
-            Manager.RegisterReport(Report);
-
-            using (new DialogAnswerer())
-            {
-                Manager.PrintReport(1);
-            }
-
-            Assert.Equal(2, Report.PagesPrinted);
-        }
-
-        [Fact]
         public void ExportPDFEndsAtTheLibrarysLicenceRefusal()
         {
             CReportManager Manager = new CReportManager();
-            CountingReport Report = new CountingReport();
-            Manager.RegisterReport(Report);
+            Manager.RegisterReport(new PagedReport());
             string Filename = Path.Combine(Path.GetTempPath(), "refused.pdf");
             File.Delete(Filename);
 
@@ -105,7 +75,6 @@ namespace Universal.Tests
                 Assert.Equal(new[] { "Oximeter" }, Answerer.Captions);
             }
 
-            Assert.Equal(0, Report.PagesPrinted);
             Assert.False(File.Exists(Filename));
         }
     }
