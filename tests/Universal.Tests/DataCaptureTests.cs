@@ -188,7 +188,8 @@ namespace Universal.Tests
         {
             using (Process cDevice = Device("/dev/ttyUSB7"))
             {
-                CDataCapture cCapture = NewCapture("");
+                // Saving the options writes the patient list too, so it gets a file it can write.
+                CDataCapture cCapture = NewCapture(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "\\Patients.dat");
                 ComboBox cPorts = Find<ComboBox>(cCapture, "comboCOMPorts");
                 Find<Button>(cCapture, "buttonRefresh").PerformClick();
                 cDevice.Kill();
