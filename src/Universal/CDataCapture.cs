@@ -560,9 +560,12 @@ namespace Universal
                     return;
                 }
 
-                // Old data is cleared before requesting recordings. Capture state is set only
-                // after GetRecordings returns, so a throw leaves the screen idle.
+                // Old data, and the rows that show it, are cleared before requesting recordings.
+                // Capture state is set only after GetRecordings returns, so a throw leaves the
+                // screen idle.
                 m_TestOximeter.ClearData();
+                listRecordings.Items.Clear();
+                recordCount.Text = "0 " + Universal.Properties.Resources.RecordsString;
                 m_TestOximeter.GetRecordings();
                 m_InCapture = true;
                 buttonGenerateCase.Enabled = false;

@@ -202,6 +202,29 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void ASecondGetRecordingsStoppedEarlyLeavesNoRowToChoose()
+        {
+            // Mono opens a pseudo-terminal only with stubs/ptymodem.c preloaded, as .ci/run does.
+            string sPort = Path.Combine(Path.GetTempPath(), "oximeter-test-port-2");
+            using (Process cDevice = Device(sPort))
+            {
+                CDataCapture cCapture = NewCapture("");
+                ListBox cList = Receive(cCapture, OximeterDownloadTests.Packets("recordings.bin"));
+                ((CElratroUniv)Field(cCapture, "m_TestOximeter")).PortName = sPort;
+                Find<Button>(cCapture, "buttonConnect").PerformClick();
+                Find<Button>(cCapture, "buttonGetRecordings").PerformClick();
+                Find<Button>(cCapture, "buttonStopRecordings").PerformClick();
+                Find<Button>(cCapture, "buttonDisconnect").PerformClick();
+                cDevice.Kill();
+                File.Delete(sPort);
+
+                Assert.Empty(cList.Items);
+                Assert.StartsWith("0 ", Find<Label>(cCapture, "recordCount").Text);
+                Assert.False(Find<Button>(cCapture, "buttonGenerateCase").Enabled);
+            }
+        }
+
+        [Fact]
         public void LosingTheConnectionShowsTheMessage()
         {
             // Mono opens a pseudo-terminal only with stubs/ptymodem.c preloaded, as .ci/run does.
