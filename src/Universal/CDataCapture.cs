@@ -21,6 +21,10 @@ namespace Universal
         private CElratroUniv                      m_TestOximeter;
         private COximeterData                   m_OximeterDump;
         private List<CPatientInfo>              m_Patients;
+        /// <summary>
+        /// The segment of the download that each row of the recordings list shows, by row.
+        /// </summary>
+        private List<int>                       m_ListedSegments;
 
         private string                          m_EventLabel;
         private bool                            m_IgnoreComboEvents;
@@ -46,6 +50,7 @@ namespace Universal
 
             m_Patients = new List<CPatientInfo>();
             LoadPatientFile();
+            m_ListedSegments = new List<int>();
 
             m_TestOximeter = new CElratroUniv();
             m_TestOximeter.PortName = Options.COMPort;
@@ -68,7 +73,7 @@ namespace Universal
             COxiData oSourceData = m_OximeterDump as COxiData;
 
             // Only the focused recording's header is checked for a checksum error.
-            if (oSourceData.GetHeaderType(this.listRecordings.SelectedIndex) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
             {
                 this.buttonGenerateCase.Enabled = false;
             }
@@ -252,6 +257,7 @@ namespace Universal
             COxiData oSourceData = m_OximeterDump as COxiData;
 
             listRecordings.Items.Clear();
+            m_ListedSegments.Clear();
             recordCount.Text = "0 " + Universal.Properties.Resources.RecordsString;
             for (int oilCount = 0; oilCount < oSourceData.SegmentCount; oilCount++)
             {
@@ -265,13 +271,15 @@ namespace Universal
                         string sAdd = oTemp.ToShortDateString()+" "+oTemp.ToLongTimeString();
                         oTemp = DateTime.FromOADate(oSourceData.GetSegmentStopDate(oilCount));
                         sAdd += " - " + oTemp.ToShortDateString() + " " + oTemp.ToLongTimeString();
-                        // Recordings with header type 0x20 stay in the list to keep positions, but
-                        // show a checksum error text in place of their dates.
+                        // Recordings with header type 0x20 stay in the list, but show a checksum
+                        // error text in place of their dates. m_ListedSegments keeps each row's
+                        // segment, since recordings of no samples are left out.
                         if (oSourceData.GetHeaderType(oilCount) == 0x20)
                         {
                             sAdd = "*** Checksum Error ***";
                         }
                         listRecordings.Items.Add(sAdd);
+                        m_ListedSegments.Add(oilCount);
                         recordCount.Text = listRecordings.Items.Count + " " + Universal.Properties.Resources.RecordsString;
                     }
                 }
@@ -595,7 +603,7 @@ namespace Universal
 
             COxiData oSourceData = m_OximeterDump as COxiData;
 
-            if (oSourceData.GetHeaderType(this.listRecordings.SelectedIndex) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
             {
                 return;
             }
@@ -605,7 +613,7 @@ namespace Universal
             for (iCount = 0; iCount < listRecordings.SelectedIndices.Count; iCount++)
             {
                 iMaxChannels = Math.Max(iMaxChannels,
-                    oSourceData.GetSegmentChannelCount(listRecordings.SelectedIndices[iCount]));
+                    oSourceData.GetSegmentChannelCount(m_ListedSegments[listRecordings.SelectedIndices[iCount]]));
             }
 
             // The source has two channels per pod and the case needs three. Example: 4 source
@@ -615,17 +623,17 @@ namespace Universal
 
             // Pod setup, device name and baselines are taken from the focused recording only,
             // while data comes from every selected one.
-            oNew.NumberOfPods = oSourceData.GetNumPods(listRecordings.SelectedIndex);
+            oNew.NumberOfPods = oSourceData.GetNumPods(m_ListedSegments[listRecordings.SelectedIndex]);
 
-            oNew.DeviceName = oSourceData.GetDevName(listRecordings.SelectedIndex);
+            oNew.DeviceName = oSourceData.GetDevName(m_ListedSegments[listRecordings.SelectedIndex]);
             int iLength;
 
             for (iLength = 0; iLength < oNew.NumberOfPods; ++iLength)
             {
-                oNew.SetPodID(iLength, oSourceData.GetPodID(listRecordings.SelectedIndex, iLength));
-                oNew.SetPodLoc(iLength, oSourceData.GetPodName(listRecordings.SelectedIndex, iLength + 1));
-                oNew.SetPodNum(iLength, oSourceData.GetPodNum(listRecordings.SelectedIndex, iLength));
-                oNew.SetRefLevel(iLength, oSourceData.GetPodReference(listRecordings.SelectedIndex, iLength));
+                oNew.SetPodID(iLength, oSourceData.GetPodID(m_ListedSegments[listRecordings.SelectedIndex], iLength));
+                oNew.SetPodLoc(iLength, oSourceData.GetPodName(m_ListedSegments[listRecordings.SelectedIndex], iLength + 1));
+                oNew.SetPodNum(iLength, oSourceData.GetPodNum(m_ListedSegments[listRecordings.SelectedIndex], iLength));
+                oNew.SetRefLevel(iLength, oSourceData.GetPodReference(m_ListedSegments[listRecordings.SelectedIndex], iLength));
             }
             
             for (iCount = 0; iCount < iMaxChannels + 1; iCount++)
@@ -695,16 +703,16 @@ namespace Universal
 
             for (iCount = 0; iCount < listRecordings.SelectedIndices.Count; iCount++)
             {
-                AddSegment(oNew, oSourceData, listRecordings.SelectedIndices[iCount]);
+                AddSegment(oNew, oSourceData, m_ListedSegments[listRecordings.SelectedIndices[iCount]]);
             }
 
             // The first selected recording's patient ID replaces the chosen patient's ID when it
             // is not empty.
-            string sPatientID = oSourceData.GetPatientID(listRecordings.SelectedIndices[0]);
+            string sPatientID = oSourceData.GetPatientID(m_ListedSegments[listRecordings.SelectedIndices[0]]);
             
             for (int iPod = 0; iPod < oNew.NumberOfPods; ++iPod)
             {
-                iBaseline = oSourceData.GetPodBaseline(listRecordings.SelectedIndex, iPod);
+                iBaseline = oSourceData.GetPodBaseline(m_ListedSegments[listRecordings.SelectedIndex], iPod);
                 // Pod numbers are taken as 1-based here.
                 oNew.SetLabelChannelBL(oNew.GetPodNum(iPod)-1,iBaseline);
             }
@@ -758,7 +766,7 @@ namespace Universal
                     }
                 }
                 SavePatientFile();
-                listPatients.SelectedIndex = listPatients.Items.Count - 1;
+                listPatients.SelectedIndex = m_Patients.IndexOf(cNew);
             }
         }
 

@@ -339,7 +339,8 @@ namespace Universal
 
             i = Data[3];
 
-            while (i + 1 < Data.Count)
+            // Ends when no pod of the last segment is in this packet, as no pass then takes a byte.
+            while (i + 1 < Data.Count && Array.IndexOf(pf, true) >= 0)
             {
                 for (indx = 0; indx < numSegPods; indx++)
                 {
@@ -405,7 +406,7 @@ namespace Universal
         /// </summary>
         public void GetRecordings()
         {
-            m_Port.WriteLine("MPB?\r\n");
+            m_Port.Write("MPB?\r\n");
         }
 
         /// <summary>

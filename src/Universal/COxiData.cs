@@ -342,7 +342,7 @@ namespace Universal
 
                     m_TimePerPoint.Add(Convert.ToDouble(Data[i + SAMPLE_RATE_OFFSET]) / 86400.0);
 
-                    if (startI > 0 && m_Channels[startI - 1] > 0)
+                    if (startI > 0 && m_Channels[m_Channels.Count - 1] > 0)
                     {
                         m_Counts.Add((BaseData.Count - (m_StartIndices[m_StartIndices.Count - 1] + dataIndx)) / m_Channels[m_Channels.Count - 1]);
                     }
@@ -364,7 +364,7 @@ namespace Universal
                         if ((i + ZeroCount) <= Data.Count)
                         {
                             temp_pod = new pod_data();
-                            for (int j = 0; j < m_numPods[startI] && j < temp_pod.pod_NumBytes.Length && (i + POD_HDR_OFFSET + (j * POD_HDR_SIZE) + 5) < Data.Count; j++)
+                            for (int j = 0; j < m_numPods[m_numPods.Count - 1] && j < temp_pod.pod_NumBytes.Length && (i + POD_HDR_OFFSET + (j * POD_HDR_SIZE) + 5) < Data.Count; j++)
                             {
                                     temp_pod.pod_NumBytes[j] = Data[i + POD_HDR_OFFSET + (j * POD_HDR_SIZE)];
                                     temp_pod.pod_Position[j] = Data[i + POD_HDR_OFFSET + (j * POD_HDR_SIZE) + 1];
@@ -393,6 +393,7 @@ namespace Universal
                             int x;
                             int y;
 
+                            m_DevNameLoc.Add(m_DeviceName.Count);
                             for (x = 0; x < m_NameNum[m_NameNum.Count - 1]; x++)
                             {
                                 for (y = 0; y < m_NameSize[m_NameSize.Count - 1]; y++)
@@ -401,7 +402,6 @@ namespace Universal
                                     tempstr += ((char)Data[i + y + temph]);
                                 }
                                 
-                                if (x == 0) m_DevNameLoc.Add(m_DeviceName.Count);
                                 m_DeviceName.Add(tempstr);
                                 
                                 tempstr = "";
@@ -437,7 +437,7 @@ namespace Universal
                     }
                 }
             }
-            if (m_DataComplete || startI > m_Channels.Count || m_Channels[m_Channels.Count - 1] == 0)
+            if (m_DataComplete || startI > m_Channels.Count || (m_Channels.Count > 0 && m_Channels[m_Channels.Count - 1] == 0))
             {
                 m_Counts.Add(0);
             }

@@ -45,7 +45,7 @@ namespace Universal
             m_BaseData.AddRange(Data);
 
             m_ZeroCount = 0;
-            for (i = m_BaseData.Count - 1; m_BaseData[i] == 0; i--)
+            for (i = m_BaseData.Count - 1; i >= 0 && m_BaseData[i] == 0; i--)
             {
                 m_ZeroCount++;
             }
@@ -57,6 +57,7 @@ namespace Universal
         public virtual void ClearData()
         {
             m_BaseData.Clear();
+            m_ZeroCount = 0;
         }
 
         #endregion

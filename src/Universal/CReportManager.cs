@@ -220,7 +220,8 @@ namespace Universal
                 
                 tmpStr = Filename;
                 X = tmpStr.LastIndexOf('.');
-                if (X > 0)
+                // A dot in a folder's name is no extension.
+                if (X > 0 && X > tmpStr.LastIndexOfAny(new char[] { '\\', '/' }))
                 {
                     string S = tmpStr.Substring(X);
                     if (S.ToLower() != ".pdf")
@@ -260,6 +261,7 @@ namespace Universal
                                 MyRect.Width = PgWidth - 2 * Convert.ToInt32(g.DpiX); //612 - 2*72 = 468
                                 MyRect.Height = PgHeight - 2 * Convert.ToInt32(g.DpiY); //792 - 2*72 = 648
                                 PReport.DrawExternal(i, g, MyRect, PReport.PageCount);
+                                g.Dispose();
                             }
                         }
                         MyPDF.EndDocument();

@@ -496,6 +496,10 @@ namespace Universal
 					// count makes the page count toward the totals that PrintPageTriggered and
 					// DrawExternal test.
 					m_GraphsPrinted+=2;
+					pen.Dispose();
+					NormalFont.Dispose();
+					BoldFont.Dispose();
+					TitleFont.Dispose();
 					return;
 				}
 			}
@@ -748,6 +752,7 @@ namespace Universal
 			pen.Dispose();
 			NormalFont.Dispose();
 			BoldFont.Dispose();
+			TitleFont.Dispose();
 		}
 		
 		private void DrawBody(Graphics Canvas, Rectangle Rect, double ScalingFactor)
@@ -1336,12 +1341,15 @@ namespace Universal
 			if (chanum > 0 && chanum < 7)
 			{
 				string channum = chanum.ToString();
+				// The boxes' TextChanged handlers must not store the computed values as the user's.
+				m_IgnoreEditEvents = true;
 				((Label)(Controls.Find("labelChannel" + channum + "Time", true).FirstOrDefault())).Text = labelChannelTime;
 				((TextBox)(Controls.Find("editReferenceLevel" + channum, true).FirstOrDefault())).Text = editReferenceLevel;
 				((TextBox)(Controls.Find("editChannel" + channum + "Pre", true).FirstOrDefault())).Text = editChannelPre;
 				((TextBox)(Controls.Find("editChannel" + channum + "Post", true).FirstOrDefault())).Text = editChannelPost;
 				((Label)(Controls.Find("labelChannel" + channum + "BL", true).FirstOrDefault())).Text = labelChannelBL;
 				((Label)(Controls.Find("Ch" + channum + "Location", true).FirstOrDefault())).Text = ChannelPodLoc;
+				m_IgnoreEditEvents = false;
 			}
 		}
 
@@ -3682,7 +3690,7 @@ namespace Universal
 			
 			CCaseFile caseFile = GetCurrentCase();
 			// Maps the box's channel number to a pod index. When no pod has that number,
-			// getChanNum returns 0.
+			// getChanNum returns -1.
 			int channel = getChanNum(1);
 			if(channel < 0)
 				return;
@@ -3765,7 +3773,7 @@ namespace Universal
 		private int getChanNum(int value)
 		{
 			
-			int retval = 0;
+			int retval = -1;
 			
 			// get the current case
 			CCaseFile caseFile = GetCurrentCase();

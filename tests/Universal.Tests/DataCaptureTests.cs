@@ -147,17 +147,62 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void ARecordingAfterOneOfNoSamplesIsTheOneChosen()
+        {
+            CDataCapture cCapture = NewCapture("");
+            CCaseFile cCase = null;
+            cCapture.OnNewCase += delegate(CReport Sender, CCaseFile CaseFile) { cCase = CaseFile; };
+            List<List<byte>> cPackets = OximeterDownloadTests.Packets("recordings.bin");
+            // First a recording of no samples: the second one's header with a data length of 0.
+            List<byte> cEmpty = cPackets[1].GetRange(0, cPackets[1][3]);
+            cEmpty.RemoveRange(cEmpty.Count - 4, 4);
+            cEmpty.AddRange(new byte[4]);
+            cPackets.Insert(0, cEmpty);
+            ListBox cList = Receive(cCapture, cPackets);
+            Assert.Equal(2, cList.Items.Count);
+            cList.SelectedIndex = 0;
+            Find<Button>(cCapture, "buttonGenerateCase").PerformClick();
+
+            Assert.Equal(2, cCase.NumberOfPods);
+            Assert.Equal(301, cCase.GetDataSeries(0).DataCount);
+        }
+
+        [Fact]
+        public void LiveDataOfPodsThatTheLastRecordingLacksIsLeftOut()
+        {
+            CDataCapture cCapture = NewCapture("");
+            List<List<byte>> cPackets = OximeterDownloadTests.Packets("recordings.bin");
+            Receive(cCapture, cPackets.GetRange(0, 1));
+            // The second recording's packet as live data (header type 1) from a pod numbered 5.
+            List<byte> cLive = cPackets[1];
+            cLive[21] = 0x01;
+            cLive[23] = 5;
+            System.Threading.Thread cReceiving = new System.Threading.Thread(() => Receive(cCapture, new List<List<byte>> { cLive }));
+            cReceiving.Start();
+            bool bEnded = cReceiving.Join(10000);
+            if (!bEnded)
+            {
+                cReceiving.Abort();
+            }
+
+            Assert.True(bEnded);
+            Assert.Equal(300, ((COxiData)Field(cCapture, "m_OximeterDump")).GetSegmentPointCount(0));
+        }
+
+        [Fact]
         public void PatientsAreKeptInNameOrderInThePatientFile()
         {
             // A new folder: the part of the path up to the last backslash, as in the program's paths.
             string sFile = Path.GetTempPath() + Guid.NewGuid().ToString("N") + "\\Patients.dat";
             CDataCapture cCapture = NewCapture(sFile);
+            ListBox cList = Find<ListBox>(cCapture, "listPatients");
+            string sSep = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator + " ";
             foreach (string sName in new[] { "Smith", "Brown", "Young" })
             {
                 Answered(cCapture, "buttonAddPatient", sName);
+                // The patient added is the one chosen, wherever the name puts it.
+                Assert.Equal(sName + sSep, cList.SelectedItem);
             }
-            ListBox cList = Find<ListBox>(cCapture, "listPatients");
-            string sSep = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator + " ";
             Assert.Equal(new[] { "Brown" + sSep, "Smith" + sSep, "Young" + sSep }, cList.Items.Cast<string>());
 
             // Edit keeps the place; Remove asks first and takes the selected one.

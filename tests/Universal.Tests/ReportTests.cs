@@ -44,6 +44,8 @@ namespace Universal.Tests
             Assert.Equal((45.0).ToString("0.0"), Find<TextBox>("editChannel1Post").Text);
             Assert.Equal("5", Find<Label>("labelChannel1Time").Text);
             Assert.Equal("50", Find<TextBox>("editReferenceLevel1").Text);
+            // Computed figures are shown, not stored in the case as the user's own.
+            Assert.Equal(-1.0, m_Case.GetPreBaseline(0));
         }
 
         [Fact]
