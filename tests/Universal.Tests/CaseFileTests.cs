@@ -44,6 +44,17 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void ASecondCaseLeavesTheFirstCasesLabelChannelBaselines()
+        {
+            CCaseFile First = TestCases.Regional(new double[] { 60, 61 });
+            First.SetLabelChannelBL(0, 58);
+            CCaseFile Second = TestCases.Regional(new double[] { 70, 71 });
+            Second.SetLabelChannelBL(0, 66);
+
+            Assert.Equal(58, First.GetLabelChannelBL(0));
+        }
+
+        [Fact]
         public void TextExportWritesHeaderUnitsInvalidValuesAndEvents()
         {
             CCaseFile Case = TestCases.Regional(new double[] { 60, 120, 62 });

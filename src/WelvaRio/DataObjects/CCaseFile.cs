@@ -48,7 +48,7 @@ namespace WelvaRio.DataObjects
         /// <summary>
         /// Added on 5/20/2014 to allow displaying channel 1 signal on channel 2
         /// </summary>
-        static int[] m_LabelChannelBL;
+        private int[] m_LabelChannelBL;
 
         /// <summary>
         /// Added on 8/23/2014 to allow plotting denoted channels
