@@ -55,6 +55,18 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void ACloneLeavesTheOriginalUnsaved()
+        {
+            CPatientInfo Patient = new CPatientInfo();
+            Patient.LastName = "Doe";
+
+            CPatientInfo Copy = Patient.Clone() as CPatientInfo;
+
+            Assert.Equal("Doe", Copy.LastName);
+            Assert.True(Patient.IsDirty());
+        }
+
+        [Fact]
         public void TextExportWritesHeaderUnitsInvalidValuesAndEvents()
         {
             CCaseFile Case = TestCases.Regional(new double[] { 60, 120, 62 });

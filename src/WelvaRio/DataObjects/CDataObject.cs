@@ -77,7 +77,11 @@ namespace WelvaRio.DataObjects
             CDataObject clone = GetType().GetConstructor(Type.EmptyTypes).Invoke(null) as CDataObject;
 
             writer = new BinaryWriter(stream);
+            // Write clears the dirty flags of this object and its children, but copying is not
+            // saving, so the original keeps the answer IsDirty gave before.
+            bool dirty = IsDirty();
             Write(writer);
+            m_Dirty = dirty;
             writer.Flush();
             reader = new BinaryReader(stream);
             // The stream must be rewound after the flush, or Read starts at the end and fails.
