@@ -80,10 +80,11 @@ namespace WelvaRio {
       
       if (Axis.LogScale) {
         // Log axes snap outward to whole decades. Example: min 3, max 450 gives origin 1 and
-        // extent 1000. The step is in decades, one for every five decades and never below 1. A min
-        // of zero or less gives a log of NaN or negative infinity.
-        TempOrigin=Math.Pow(10,Math.Floor(Math.Log10(min)));
-        TempExtent=Math.Pow(10,Math.Ceiling(Math.Log10(max)));
+        // extent 1000. The step is in decades, one for every five decades and never below 1.
+        // Values at or below ZeroSubstitute, which have no log when zero or less, are raised to it
+        // first, as drawing raises them.
+        TempOrigin=Math.Pow(10,Math.Floor(Math.Log10(Math.Max(min,Axis.ZeroSubstitute))));
+        TempExtent=Math.Pow(10,Math.Ceiling(Math.Log10(Math.Max(max,Axis.ZeroSubstitute))));
         TempInc=Math.Max(Math.Floor(Math.Log10(TempExtent/TempOrigin)/5),1);
       } else {
         // A single value gets a range around it. Example: 4 gives 2..6 with a step of 1. A value
