@@ -87,11 +87,11 @@ namespace WelvaRio {
         TempExtent=Math.Pow(10,Math.Ceiling(Math.Log10(Math.Max(max,Axis.ZeroSubstitute))));
         TempInc=Math.Max(Math.Floor(Math.Log10(TempExtent/TempOrigin)/5),1);
       } else {
-        // A single value gets a range around it. Example: 4 gives 2..6 with a step of 1. A value
-        // of 0 gives 0..0 with a step of 0.
+        // A single value gets a range around it. Example: 4 gives 2..6 and -4 gives -6..-2, each
+        // with a step of 1. A value of 0 gives 0..0 with a step of 0.
         if (min==max) {
-          TempOrigin=min/2;
-          TempExtent=max*1.5;
+          TempOrigin=min-Math.Abs(min)/2;
+          TempExtent=max+Math.Abs(max)/2;
           TempInc=(TempExtent-TempOrigin)/4;
         } else if ((Axis.Units==CUnitType.Time)||(Axis.Units==CUnitType.Date)) {
           TempOrigin=min;

@@ -36,6 +36,18 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void AutoscaleSurroundsALineOfOneNegativeValue()
+        {
+            Line(-4, -4, -4);
+
+            m_Manager.Autoscale(false, false, true, false);
+
+            Assert.Equal(-6, m_Graph.LeftAxis.Origin);
+            Assert.Equal(-2, m_Graph.LeftAxis.Extent);
+            Assert.Equal(1, m_Graph.LeftAxis.Inc);
+        }
+
+        [Fact]
         public void AutoscaleOnALogAxisRaisesAZeroToTheZeroSubstitute()
         {
             m_Graph.LeftAxis.LogScale = true;
