@@ -572,7 +572,21 @@ namespace WelvaRio
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
                         }
 
-                        S = Canvas.MeasureString(Log.ToString(), Ft);
+                        // Date and time ticks are read as OLE Automation dates and labelled as the
+                        // horizontal axis labels them.
+                        if (Axis.Units == CUnitType.Time)
+                        {
+                            Label = DateTime.FromOADate(Log).ToLongTimeString();
+                        }
+                        else if (Axis.Units == CUnitType.Date)
+                        {
+                            Label = DateTime.FromOADate(Log).ToShortDateString();
+                        }
+                        else
+                        {
+                            Label = Log.ToString();
+                        }
+                        S = Canvas.MeasureString(Label, Ft);
                         if (Direction > 0)
                         {
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
@@ -587,7 +601,7 @@ namespace WelvaRio
                         Canvas.TranslateTransform(P.X, P.Y);
                         Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-                        Canvas.DrawString(Log.ToString(), Ft, Brushes.Black, new Point(0, 0));
+                        Canvas.DrawString(Label, Ft, Brushes.Black, new Point(0, 0));
                         Canvas.ResetTransform();
                     }
 

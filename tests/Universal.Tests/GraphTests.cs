@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using WelvaRio;
 using WelvaRio.DataObjects;
 using Xunit;
@@ -35,6 +37,37 @@ namespace Universal.Tests
             return Line;
         }
 
+        /// <summary>
+        /// Draws the graph into Rect of a white page, as printing does, and gives the page and the
+        /// plot rectangle that the graph laid out.
+        /// </summary>
+        private Bitmap Draw(int PageSide, Rectangle Rect, out Rectangle Plot)
+        {
+            Rectangle Laid = Rectangle.Empty;
+            m_Graph.OnDrawn += delegate(BrineNorGraph Sender, TGraphScaling Scaling, Graphics Canvas) { Laid = Scaling.PlotRect; };
+            Bitmap Page = new Bitmap(PageSide, PageSide);
+            using (Graphics Canvas = Graphics.FromImage(Page))
+            {
+                Canvas.Clear(Color.White);
+                m_Graph.DrawExternal(Rect, Canvas);
+            }
+            Plot = Laid;
+            return Page;
+        }
+
+        /// <summary>
+        /// The bounds of what is drawn, anything not white, within Area of the page.
+        /// </summary>
+        private static Rectangle Ink(Bitmap Page, Rectangle Area)
+        {
+            Rectangle Bounds = Rectangle.Empty;
+            for (int y = Area.Top; y < Area.Bottom; y++)
+                for (int x = Area.Left; x < Area.Right; x++)
+                    if (Page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        Bounds = Bounds.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(Bounds, new Rectangle(x, y, 1, 1));
+            return Bounds;
+        }
+
         [Fact]
         public void AutoscaleSurroundsALineOfOneNegativeValue()
         {
@@ -58,6 +91,35 @@ namespace Universal.Tests
             Assert.Equal(0.01, m_Graph.LeftAxis.Origin, 9);
             Assert.Equal(100, m_Graph.LeftAxis.Extent, 9);
             Assert.Equal(1, m_Graph.LeftAxis.Inc);
+        }
+
+        [Fact]
+        public void AVerticalTimeAxisLabelsItsTicksWithTheTime()
+        {
+            DateTime Middle = new DateTime(2024, 3, 5, 10, 0, 0);
+            m_Graph.TitleLabel = false;
+            m_Graph.TopAxis.Visible = false;
+            m_Graph.BottomAxis.Visible = false;
+            m_Graph.RightAxis.Visible = false;
+            m_Graph.LeftAxis.Units = CUnitType.Time;
+            m_Graph.LeftAxis.Origin = Middle.AddHours(-1).ToOADate();
+            m_Graph.LeftAxis.Extent = Middle.AddHours(1).ToOADate();
+            m_Graph.LeftAxis.Inc = 1.0 / 24;
+            Rectangle Plot;
+
+            // A side of 600 pixels draws at twice the size: tick labels of 16 points.
+            Bitmap Page = Draw(600, new Rectangle(0, 0, 600, 600), out Plot);
+
+            // The middle tick's label, turned a quarter, runs down the left of the plot as far as
+            // the time is wide.
+            int Mid = (Plot.Top + Plot.Bottom) / 2;
+            Rectangle Label = Ink(Page, new Rectangle(0, Mid - Plot.Height / 4, Plot.Left - 6, Plot.Height / 2));
+            using (Graphics Canvas = Graphics.FromImage(Page))
+            using (Font Font = new Font(m_Graph.Font.FontFamily, 16))
+            {
+                float Width = Canvas.MeasureString(Middle.ToLongTimeString(), Font).Width;
+                Assert.InRange(Label.Height, Width * 0.6, Width);
+            }
         }
     }
 }
