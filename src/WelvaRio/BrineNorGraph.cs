@@ -244,16 +244,21 @@ namespace WelvaRio
                         {
                             P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
-                        if (Axis.LogExpIsLabel)
+                        // Tick labels are drawn only when TickLabel is on, as only then does the
+                        // plot layout leave room for them; P is set either way for the caption.
+                        if (Axis.TickLabel)
                         {
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
-                        }
-                        else
-                        {
-                            Canvas.DrawString("10", Ft, Brushes.Black, P);
-                            P.Y -= Convert.ToInt32(S.Height / 2);
-                            P.X += Convert.ToInt32(S.Width);
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                            if (Axis.LogExpIsLabel)
+                            {
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
+                            }
+                            else
+                            {
+                                Canvas.DrawString("10", Ft, Brushes.Black, P);
+                                P.Y -= Convert.ToInt32(S.Height / 2);
+                                P.X += Convert.ToInt32(S.Width);
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                            }
                         }
                     }
                 }
@@ -352,7 +357,10 @@ namespace WelvaRio
                         {
                             P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
-                        Canvas.DrawString(Label, Ft, Brushes.Black, P);
+                        if (Axis.TickLabel)
+                        {
+                            Canvas.DrawString(Label, Ft, Brushes.Black, P);
+                        }
                     }
                     // The tick value steps toward Extent, so a reversed axis (Origin > Extent)
                     // counts down.
@@ -382,15 +390,22 @@ namespace WelvaRio
             }
 
             S = Canvas.MeasureString(Label, Ft);
-            // P still holds the position of the last tick label drawn, so the caption goes one
-            // caption height further out. If no tick label was drawn, P is still at the canvas
-            // origin.
-            P.Y += Convert.ToInt32(S.Height) * Direction;
+            // P still holds the position of the last tick label, drawn or not, so the caption goes
+            // one caption height further out, or takes the tick labels' place when they are off. If
+            // no tick was in range, P is still at the canvas origin.
+            if (Axis.TickLabel)
+            {
+                P.Y += Convert.ToInt32(S.Height) * Direction;
+            }
 
             // The caption is centred on the plot area, not on the whole control.
             P.X = (Scaling.PlotRect.Left + Scaling.PlotRect.Right) / 2 - Convert.ToInt32(S.Width / 2);
             Br = new SolidBrush(Axis.LabelColor);
-            Canvas.DrawString(Label, Ft, Br, P);
+            // Drawn only when AxisLabel is on, as the plot layout leaves room for it only then.
+            if (Axis.AxisLabel)
+            {
+                Canvas.DrawString(Label, Ft, Br, P);
+            }
             Br.Dispose();
 
             Ft.Dispose();
@@ -498,17 +513,22 @@ namespace WelvaRio
                         Canvas.TranslateTransform(P.X, P.Y);
                         Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-                        if (Axis.LogExpIsLabel)
+                        // As on the horizontal axis, tick labels are drawn only when TickLabel is
+                        // on.
+                        if (Axis.TickLabel)
                         {
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
-                        }
-                        else
-                        {
-                            Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
-                            Canvas.DrawString((Math.Log10(Log)).ToString(),
-                            SupFt,
-                            Brushes.Black,
-                            new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
+                            if (Axis.LogExpIsLabel)
+                            {
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
+                            }
+                            else
+                            {
+                                Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
+                                Canvas.DrawString((Math.Log10(Log)).ToString(),
+                                SupFt,
+                                Brushes.Black,
+                                new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
+                            }
                         }
 
                         // ResetTransform drops every transform on Canvas, including one a
@@ -601,7 +621,10 @@ namespace WelvaRio
                         Canvas.TranslateTransform(P.X, P.Y);
                         Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-                        Canvas.DrawString(Label, Ft, Brushes.Black, new Point(0, 0));
+                        if (Axis.TickLabel)
+                        {
+                            Canvas.DrawString(Label, Ft, Brushes.Black, new Point(0, 0));
+                        }
                         Canvas.ResetTransform();
                     }
 
@@ -629,8 +652,12 @@ namespace WelvaRio
 
             S = Canvas.MeasureString(Label, Ft);
 
-            // Draw the label
-            P.X += Convert.ToInt32(S.Height) * Direction;
+            // Draw the label, one caption height beyond the tick labels, or in their place when
+            // they are off
+            if (Axis.TickLabel)
+            {
+                P.X += Convert.ToInt32(S.Height) * Direction;
+            }
             if (Direction > 0)
             {
                 P.Y = (Scaling.PlotRect.Top + Scaling.PlotRect.Bottom) / 2 + Convert.ToInt32(S.Width / 2);
@@ -644,7 +671,10 @@ namespace WelvaRio
             Canvas.TranslateTransform(P.X, P.Y);
             Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-            Canvas.DrawString(Label, Ft, Br, new Point(0, 0));
+            if (Axis.AxisLabel)
+            {
+                Canvas.DrawString(Label, Ft, Br, new Point(0, 0));
+            }
             Canvas.ResetTransform();
 
             Br.Dispose();

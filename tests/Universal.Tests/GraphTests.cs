@@ -121,5 +121,33 @@ namespace Universal.Tests
                 Assert.InRange(Label.Height, Width * 0.6, Width);
             }
         }
+
+        [Fact]
+        public void AxesDrawNoCaptionOrTickLabelThatTheLayoutLeavesNoRoomFor()
+        {
+            TAxis[] Axes = { m_Graph.TopAxis, m_Graph.BottomAxis, m_Graph.LeftAxis, m_Graph.RightAxis };
+            m_Graph.TitleLabel = false;
+            foreach (TAxis Axis in Axes)
+            {
+                Axis.AxisText = "Axis";
+                Axis.TickLabel = false;
+            }
+            Rectangle Rect = new Rectangle(100, 100, 300, 300);
+            Rectangle Page = new Rectangle(0, 0, 500, 500);
+            Rectangle Plot;
+
+            // The captions alone stay within the graph's rectangle on the page.
+            Bitmap Drawn = Draw(Page.Width, Rect, out Plot);
+            Assert.True(Rect.Contains(Ink(Drawn, Page)));
+            Assert.False(Ink(Drawn, new Rectangle(Rect.Left, Rect.Top, Plot.Left - 6 - Rect.Left, Rect.Height)).IsEmpty);
+
+            foreach (TAxis Axis in Axes)
+                Axis.AxisLabel = false;
+
+            // Without captions nothing lies beyond the frame but the ticks.
+            Drawn = Draw(Page.Width, Rect, out Plot);
+            Plot.Inflate(6, 6);
+            Assert.True(Plot.Contains(Ink(Drawn, Page)));
+        }
     }
 }
