@@ -38,8 +38,8 @@ namespace WelvaRio {
 
 			Point pt;
 			Brush brush = new SolidBrush( FLabelColor );
-			// A font scaled by the scaling factor is built here, yet DrawString below uses
-			// FLabelFont and this font is never disposed.
+			// The text is drawn in a font scaled by the scaling factor, as the axis labels are,
+			// and the font is disposed with the brush.
 			Font AFont = new Font(
 				FLabelFont.FontFamily,
 				Convert.ToSingle( FLabelFont.Size * Scaling.ScalingFactor ),
@@ -60,10 +60,11 @@ namespace WelvaRio {
 				Canvas.ResetClip();
 			}
 
-			Canvas.DrawString( FLabelText, FLabelFont, brush, pt );
+			Canvas.DrawString( FLabelText, AFont, brush, pt );
 
 			Canvas.ResetClip();
 			brush.Dispose();
+			AFont.Dispose();
 		}
 
 		// Routines for handling UI actions.  None are supported in this object

@@ -149,5 +149,24 @@ namespace Universal.Tests
             Plot.Inflate(6, 6);
             Assert.True(Plot.Contains(Ink(Drawn, Page)));
         }
+
+        [Fact]
+        public void ALabelIsDrawnToTheScaleOfTheDrawing()
+        {
+            TLabel Label = m_Manager.NewLabel();
+            Label.Scaled = true;
+            Label.ScaledPosition = new PointD(100, 900);
+            Label.LabelText = "Event 1";
+            Label.Visible = true;
+            Rectangle Plot;
+
+            Bitmap Small = Draw(300, new Rectangle(0, 0, 300, 300), out Plot);
+            int SmallHeight = Ink(Small, Rectangle.Inflate(Plot, -2, -2)).Height;
+            // Twice the side draws at twice the scale, as a larger printed graph does.
+            Bitmap Large = Draw(600, new Rectangle(0, 0, 600, 600), out Plot);
+            int LargeHeight = Ink(Large, Rectangle.Inflate(Plot, -2, -2)).Height;
+
+            Assert.InRange(LargeHeight, SmallHeight * 1.5, SmallHeight * 2.5);
+        }
     }
 }
