@@ -139,6 +139,7 @@ namespace WelvaRio {
       FRightAxis=false;
       FClipped=true;
       FScaled=false;
+      FVisible=true;
       FItemRectangle=new Rectangle(0,0,0,0);
     }
   }

@@ -168,5 +168,18 @@ namespace Universal.Tests
 
             Assert.InRange(LargeHeight, SmallHeight * 1.5, SmallHeight * 2.5);
         }
+
+        [Fact]
+        public void APointMadeWithItsDefaultsIsDrawn()
+        {
+            TDataPoint Point = m_Manager.NewDataPoint();
+            Point.XData = 500;
+            Point.YData = 500;
+            Rectangle Plot;
+
+            Bitmap Page = Draw(300, new Rectangle(0, 0, 300, 300), out Plot);
+
+            Assert.False(Ink(Page, Rectangle.Inflate(Plot, -2, -2)).IsEmpty);
+        }
     }
 }
