@@ -168,6 +168,8 @@ namespace WelvaRio
 
             if (!Axis.Visible)
             {
+                Pn.Dispose();
+                G.Dispose();
                 return;
             }
 
@@ -443,6 +445,8 @@ namespace WelvaRio
 
             if (!Axis.Visible)
             {
+                Pn.Dispose();
+                G.Dispose();
                 return;
             }
 

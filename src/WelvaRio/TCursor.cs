@@ -129,6 +129,7 @@ namespace WelvaRio {
 				sFont.Dispose();
 				FDrawText = false;
 			}
+			pen.Dispose();
 		}
 
 		// Interactive event handlers

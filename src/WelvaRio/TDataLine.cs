@@ -71,6 +71,7 @@ namespace WelvaRio {
 				!Utilities.ConversionValid( FXData.Units, AxisTop ) ||
 				!Utilities.ConversionValid( FYData.Units, AxisRight )
 			) {
+				pen.Dispose();
 				return;
 			}
 

@@ -55,8 +55,7 @@ namespace WelvaRio {
 
 			Rectangle rp = new Rectangle();
 			Point pt = new Point();
-			// Pen and brush are disposed at the end; the early return on bad units below leaves
-			// them to the garbage collector.
+			// Pen and brush are disposed at the end, and on the early return on bad units below.
 			Pen pen = new Pen( FColor, 1 );
 			Brush brush = new SolidBrush( FColor );
 
@@ -86,6 +85,8 @@ namespace WelvaRio {
 			) {
 				// Units that cannot be converted to the axis units mean the point is silently not
 				// drawn.
+				pen.Dispose();
+				brush.Dispose();
 				return;
 			}
 
