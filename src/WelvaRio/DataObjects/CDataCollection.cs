@@ -194,7 +194,7 @@ namespace WelvaRio.DataObjects
                             writestring += date.ToShortDateString() +
                                 //4/25/2011 Changed to not output nanosec - causing error due to graph time search algo
                                 CultureInfo.CurrentCulture.TextInfo.ListSeparator + 
-                                date.ToShortTimeString();                                
+                                date.ToLongTimeString();                                
                         }
                         else
                         {
