@@ -109,8 +109,8 @@ namespace WelvaRio {
 				// Anything below zero gets a light grey area to indicate that it is not real
 				// data. currently this mean not measuring anything good.
 				if ( i < nCount - 1 && YData.GetData( i ) < 0 ) {
-					double x0 = XData.GetData( i );
-					double x1 = XData.GetData( i + 1 );
+					double x0 = Utilities.ConvertUnits( XData.GetData( i ), XData.Units, AxisTop );
+					double x1 = Utilities.ConvertUnits( XData.GetData( i + 1 ), XData.Units, AxisTop );
 					// Only the X pixel positions matter here; Y is replaced with the plot
 					// rectangle's top and bottom, giving a full-height band from sample i to
 					// sample i+1.
