@@ -269,9 +269,9 @@ namespace WelvaRio
             }
             else
             {
-                // This count has two more ticks than the span holds, while the vertical axis adds
-                // only one. For example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes.
-                // Passes outside the plot are dropped by the range check below.
+                // This count has two more ticks than the span holds, as on the vertical axis. For
+                // example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes. Passes outside
+                // the plot are dropped by the range check below.
                 I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = Y;
                 XTM = Y + 5 * Direction;
@@ -547,9 +547,10 @@ namespace WelvaRio
             else
             {
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
-                // Vertical axes draw one tick per Inc plus the end tick. For example, Origin 0,
-                // Extent 10 and Inc 2 give 6 ticks.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 1;
+                // As on the horizontal axis, the count has two more ticks than the span holds, as a
+                // snapped first tick can fall outside the plot. For example, Origin -3, Extent 10
+                // and Inc 2 give 13 / 2 + 2 = 8 passes, -4 to 10; -4 is dropped below.
+                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = X;
                 XTM = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
