@@ -14,10 +14,15 @@ namespace Universal.Tests
     {
         private readonly BrineNorGraph m_Graph = new BrineNorGraph();
         private readonly TGraphItemManager m_Manager;
+        /// <summary>
+        /// The plot rectangle that the graph laid out when last drawn.
+        /// </summary>
+        private Rectangle m_Plot;
 
         public GraphTests()
         {
             m_Manager = new TGraphItemManager(m_Graph);
+            m_Graph.OnDrawn += delegate(BrineNorGraph Sender, TGraphScaling Scaling, Graphics Canvas) { m_Plot = Scaling.PlotRect; };
         }
 
         /// <summary>
@@ -38,20 +43,16 @@ namespace Universal.Tests
         }
 
         /// <summary>
-        /// Draws the graph into Rect of a white page, as printing does, and gives the page and the
-        /// plot rectangle that the graph laid out.
+        /// Draws the graph into Rect of a white page, as printing does.
         /// </summary>
-        private Bitmap Draw(int PageSide, Rectangle Rect, out Rectangle Plot)
+        private Bitmap Draw(int PageSide, Rectangle Rect)
         {
-            Rectangle Laid = Rectangle.Empty;
-            m_Graph.OnDrawn += delegate(BrineNorGraph Sender, TGraphScaling Scaling, Graphics Canvas) { Laid = Scaling.PlotRect; };
             Bitmap Page = new Bitmap(PageSide, PageSide);
             using (Graphics Canvas = Graphics.FromImage(Page))
             {
                 Canvas.Clear(Color.White);
                 m_Graph.DrawExternal(Rect, Canvas);
             }
-            Plot = Laid;
             return Page;
         }
 
@@ -105,15 +106,14 @@ namespace Universal.Tests
             m_Graph.LeftAxis.Origin = Middle.AddHours(-1).ToOADate();
             m_Graph.LeftAxis.Extent = Middle.AddHours(1).ToOADate();
             m_Graph.LeftAxis.Inc = 1.0 / 24;
-            Rectangle Plot;
 
             // A side of 600 pixels draws at twice the size: tick labels of 16 points.
-            Bitmap Page = Draw(600, new Rectangle(0, 0, 600, 600), out Plot);
+            Bitmap Page = Draw(600, new Rectangle(0, 0, 600, 600));
 
             // The middle tick's label, turned a quarter, runs down the left of the plot as far as
             // the time is wide.
-            int Mid = (Plot.Top + Plot.Bottom) / 2;
-            Rectangle Label = Ink(Page, new Rectangle(0, Mid - Plot.Height / 4, Plot.Left - 6, Plot.Height / 2));
+            int Mid = (m_Plot.Top + m_Plot.Bottom) / 2;
+            Rectangle Label = Ink(Page, new Rectangle(0, Mid - m_Plot.Height / 4, m_Plot.Left - 6, m_Plot.Height / 2));
             using (Graphics Canvas = Graphics.FromImage(Page))
             using (Font Font = new Font(m_Graph.Font.FontFamily, 16))
             {
@@ -134,20 +134,18 @@ namespace Universal.Tests
             }
             Rectangle Rect = new Rectangle(100, 100, 300, 300);
             Rectangle Page = new Rectangle(0, 0, 500, 500);
-            Rectangle Plot;
 
             // The captions alone stay within the graph's rectangle on the page.
-            Bitmap Drawn = Draw(Page.Width, Rect, out Plot);
+            Bitmap Drawn = Draw(Page.Width, Rect);
             Assert.True(Rect.Contains(Ink(Drawn, Page)));
-            Assert.False(Ink(Drawn, new Rectangle(Rect.Left, Rect.Top, Plot.Left - 6 - Rect.Left, Rect.Height)).IsEmpty);
+            Assert.False(Ink(Drawn, new Rectangle(Rect.Left, Rect.Top, m_Plot.Left - 6 - Rect.Left, Rect.Height)).IsEmpty);
 
             foreach (TAxis Axis in Axes)
                 Axis.AxisLabel = false;
 
             // Without captions nothing lies beyond the frame but the ticks.
-            Drawn = Draw(Page.Width, Rect, out Plot);
-            Plot.Inflate(6, 6);
-            Assert.True(Plot.Contains(Ink(Drawn, Page)));
+            Drawn = Draw(Page.Width, Rect);
+            Assert.True(Rectangle.Inflate(m_Plot, 6, 6).Contains(Ink(Drawn, Page)));
         }
 
         [Fact]
@@ -158,13 +156,12 @@ namespace Universal.Tests
             Label.ScaledPosition = new PointD(100, 900);
             Label.LabelText = "Event 1";
             Label.Visible = true;
-            Rectangle Plot;
 
-            Bitmap Small = Draw(300, new Rectangle(0, 0, 300, 300), out Plot);
-            int SmallHeight = Ink(Small, Rectangle.Inflate(Plot, -2, -2)).Height;
+            Bitmap Small = Draw(300, new Rectangle(0, 0, 300, 300));
+            int SmallHeight = Ink(Small, Rectangle.Inflate(m_Plot, -2, -2)).Height;
             // Twice the side draws at twice the scale, as a larger printed graph does.
-            Bitmap Large = Draw(600, new Rectangle(0, 0, 600, 600), out Plot);
-            int LargeHeight = Ink(Large, Rectangle.Inflate(Plot, -2, -2)).Height;
+            Bitmap Large = Draw(600, new Rectangle(0, 0, 600, 600));
+            int LargeHeight = Ink(Large, Rectangle.Inflate(m_Plot, -2, -2)).Height;
 
             Assert.InRange(LargeHeight, SmallHeight * 1.5, SmallHeight * 2.5);
         }
@@ -175,11 +172,10 @@ namespace Universal.Tests
             TDataPoint Point = m_Manager.NewDataPoint();
             Point.XData = 500;
             Point.YData = 500;
-            Rectangle Plot;
 
-            Bitmap Page = Draw(300, new Rectangle(0, 0, 300, 300), out Plot);
+            Bitmap Page = Draw(300, new Rectangle(0, 0, 300, 300));
 
-            Assert.False(Ink(Page, Rectangle.Inflate(Plot, -2, -2)).IsEmpty);
+            Assert.False(Ink(Page, Rectangle.Inflate(m_Plot, -2, -2)).IsEmpty);
         }
     }
 }
