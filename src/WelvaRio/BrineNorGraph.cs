@@ -168,6 +168,8 @@ namespace WelvaRio
 
             if (!Axis.Visible)
             {
+                Pn.Dispose();
+                G.Dispose();
                 return;
             }
 
@@ -244,16 +246,21 @@ namespace WelvaRio
                         {
                             P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
-                        if (Axis.LogExpIsLabel)
+                        // Tick labels are drawn only when TickLabel is on, as only then does the
+                        // plot layout leave room for them; P is set either way for the caption.
+                        if (Axis.TickLabel)
                         {
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
-                        }
-                        else
-                        {
-                            Canvas.DrawString("10", Ft, Brushes.Black, P);
-                            P.Y -= Convert.ToInt32(S.Height / 2);
-                            P.X += Convert.ToInt32(S.Width);
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                            if (Axis.LogExpIsLabel)
+                            {
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
+                            }
+                            else
+                            {
+                                Canvas.DrawString("10", Ft, Brushes.Black, P);
+                                P.Y -= Convert.ToInt32(S.Height / 2);
+                                P.X += Convert.ToInt32(S.Width);
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                            }
                         }
                     }
                 }
@@ -262,9 +269,9 @@ namespace WelvaRio
             }
             else
             {
-                // This count has two more ticks than the span holds, while the vertical axis adds
-                // only one. For example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes.
-                // Passes outside the plot are dropped by the range check below.
+                // This count has two more ticks than the span holds, as on the vertical axis. For
+                // example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes. Passes outside
+                // the plot are dropped by the range check below.
                 I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = Y;
                 XTM = Y + 5 * Direction;
@@ -352,7 +359,10 @@ namespace WelvaRio
                         {
                             P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
-                        Canvas.DrawString(Label, Ft, Brushes.Black, P);
+                        if (Axis.TickLabel)
+                        {
+                            Canvas.DrawString(Label, Ft, Brushes.Black, P);
+                        }
                     }
                     // The tick value steps toward Extent, so a reversed axis (Origin > Extent)
                     // counts down.
@@ -382,15 +392,22 @@ namespace WelvaRio
             }
 
             S = Canvas.MeasureString(Label, Ft);
-            // P still holds the position of the last tick label drawn, so the caption goes one
-            // caption height further out. If no tick label was drawn, P is still at the canvas
-            // origin.
-            P.Y += Convert.ToInt32(S.Height) * Direction;
+            // P still holds the position of the last tick label, drawn or not, so the caption goes
+            // one caption height further out, or takes the tick labels' place when they are off. If
+            // no tick was in range, P is still at the canvas origin.
+            if (Axis.TickLabel)
+            {
+                P.Y += Convert.ToInt32(S.Height) * Direction;
+            }
 
             // The caption is centred on the plot area, not on the whole control.
             P.X = (Scaling.PlotRect.Left + Scaling.PlotRect.Right) / 2 - Convert.ToInt32(S.Width / 2);
             Br = new SolidBrush(Axis.LabelColor);
-            Canvas.DrawString(Label, Ft, Br, P);
+            // Drawn only when AxisLabel is on, as the plot layout leaves room for it only then.
+            if (Axis.AxisLabel)
+            {
+                Canvas.DrawString(Label, Ft, Br, P);
+            }
             Br.Dispose();
 
             Ft.Dispose();
@@ -428,6 +445,8 @@ namespace WelvaRio
 
             if (!Axis.Visible)
             {
+                Pn.Dispose();
+                G.Dispose();
                 return;
             }
 
@@ -498,17 +517,22 @@ namespace WelvaRio
                         Canvas.TranslateTransform(P.X, P.Y);
                         Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-                        if (Axis.LogExpIsLabel)
+                        // As on the horizontal axis, tick labels are drawn only when TickLabel is
+                        // on.
+                        if (Axis.TickLabel)
                         {
-                            Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
-                        }
-                        else
-                        {
-                            Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
-                            Canvas.DrawString((Math.Log10(Log)).ToString(),
-                            SupFt,
-                            Brushes.Black,
-                            new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
+                            if (Axis.LogExpIsLabel)
+                            {
+                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
+                            }
+                            else
+                            {
+                                Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
+                                Canvas.DrawString((Math.Log10(Log)).ToString(),
+                                SupFt,
+                                Brushes.Black,
+                                new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
+                            }
                         }
 
                         // ResetTransform drops every transform on Canvas, including one a
@@ -523,9 +547,10 @@ namespace WelvaRio
             else
             {
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
-                // Vertical axes draw one tick per Inc plus the end tick. For example, Origin 0,
-                // Extent 10 and Inc 2 give 6 ticks.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 1;
+                // As on the horizontal axis, the count has two more ticks than the span holds, as a
+                // snapped first tick can fall outside the plot. For example, Origin -3, Extent 10
+                // and Inc 2 give 13 / 2 + 2 = 8 passes, -4 to 10; -4 is dropped below.
+                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = X;
                 XTM = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
@@ -572,7 +597,21 @@ namespace WelvaRio
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
                         }
 
-                        S = Canvas.MeasureString(Log.ToString(), Ft);
+                        // Date and time ticks are read as OLE Automation dates and labelled as the
+                        // horizontal axis labels them.
+                        if (Axis.Units == CUnitType.Time)
+                        {
+                            Label = DateTime.FromOADate(Log).ToLongTimeString();
+                        }
+                        else if (Axis.Units == CUnitType.Date)
+                        {
+                            Label = DateTime.FromOADate(Log).ToShortDateString();
+                        }
+                        else
+                        {
+                            Label = Log.ToString();
+                        }
+                        S = Canvas.MeasureString(Label, Ft);
                         if (Direction > 0)
                         {
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
@@ -587,7 +626,10 @@ namespace WelvaRio
                         Canvas.TranslateTransform(P.X, P.Y);
                         Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-                        Canvas.DrawString(Log.ToString(), Ft, Brushes.Black, new Point(0, 0));
+                        if (Axis.TickLabel)
+                        {
+                            Canvas.DrawString(Label, Ft, Brushes.Black, new Point(0, 0));
+                        }
                         Canvas.ResetTransform();
                     }
 
@@ -615,8 +657,12 @@ namespace WelvaRio
 
             S = Canvas.MeasureString(Label, Ft);
 
-            // Draw the label
-            P.X += Convert.ToInt32(S.Height) * Direction;
+            // Draw the label, one caption height beyond the tick labels, or in their place when
+            // they are off
+            if (Axis.TickLabel)
+            {
+                P.X += Convert.ToInt32(S.Height) * Direction;
+            }
             if (Direction > 0)
             {
                 P.Y = (Scaling.PlotRect.Top + Scaling.PlotRect.Bottom) / 2 + Convert.ToInt32(S.Width / 2);
@@ -630,7 +676,10 @@ namespace WelvaRio
             Canvas.TranslateTransform(P.X, P.Y);
             Canvas.RotateTransform(Convert.ToSingle(-90 * Direction));
 
-            Canvas.DrawString(Label, Ft, Br, new Point(0, 0));
+            if (Axis.AxisLabel)
+            {
+                Canvas.DrawString(Label, Ft, Br, new Point(0, 0));
+            }
             Canvas.ResetTransform();
 
             Br.Dispose();

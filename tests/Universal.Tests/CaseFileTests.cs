@@ -44,6 +44,29 @@ namespace Universal.Tests
         }
 
         [Fact]
+        public void ASecondCaseLeavesTheFirstCasesLabelChannelBaselines()
+        {
+            CCaseFile First = TestCases.Regional(new double[] { 60, 61 });
+            First.SetLabelChannelBL(0, 58);
+            CCaseFile Second = TestCases.Regional(new double[] { 70, 71 });
+            Second.SetLabelChannelBL(0, 66);
+
+            Assert.Equal(58, First.GetLabelChannelBL(0));
+        }
+
+        [Fact]
+        public void ACloneLeavesTheOriginalUnsaved()
+        {
+            CPatientInfo Patient = new CPatientInfo();
+            Patient.LastName = "Doe";
+
+            CPatientInfo Copy = Patient.Clone() as CPatientInfo;
+
+            Assert.Equal("Doe", Copy.LastName);
+            Assert.True(Patient.IsDirty());
+        }
+
+        [Fact]
         public void TextExportWritesHeaderUnitsInvalidValuesAndEvents()
         {
             CCaseFile Case = TestCases.Regional(new double[] { 60, 120, 62 });
