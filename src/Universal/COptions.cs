@@ -125,19 +125,16 @@ namespace Universal
         {
             // These getters read the registry directly, bypassing values changed but not yet
             // saved.
-            bool value = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
-            return value;
+            return ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
         }
 
         public bool GetPulseVis()
         {
-            bool value = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
-            return value;
+            return ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
         }
         public int GetDesatVal()
         {
-            int value = ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
-            return value;
+            return ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
         }
 
 
