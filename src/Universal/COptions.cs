@@ -224,10 +224,9 @@ namespace Universal
             m_ReportTitle = ReadRegistryString( CU_REGISTRY_PATH, REPORT_TITLE_NAME, REPORT_TITLE_DEFAULT );
             m_PreTime = ReadRegistryDouble( CU_REGISTRY_PATH, PRE_TIME_NAME, PRE_TIME_DEFAULT );
             m_PostTime = ReadRegistryDouble( CU_REGISTRY_PATH, POST_TIME_NAME, POST_TIME_DEFAULT );
-            // Min limits are passed as literal 0, matching their constants.
-            m_rSO2Min = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MIN_NAME, 0 );
+            m_rSO2Min = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MIN_NAME, RSO2_AXIS_MIN_DEFAULT );
             m_rSO2Max = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MAX_NAME, RSO2_AXIS_MAX_DEFAULT );
-            m_HbIMin = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MIN_NAME, 0 );
+            m_HbIMin = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MIN_NAME, HBI_AXIS_MIN_DEFAULT );
             m_HbIMax = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MAX_NAME, HBI_AXIS_MAX_DEFAULT );
             m_Metric = ReadRegistryBool( CU_REGISTRY_PATH, DISPLAY_UNITS_METRIC_NAME, true );
 
