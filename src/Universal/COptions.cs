@@ -125,12 +125,12 @@ namespace Universal
         {
             // These getters read the registry directly, bypassing values changed but not yet
             // saved.
-            return ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
+            return ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, HBI_VISIBLE_DEFAULT);
         }
 
         public bool GetPulseVis()
         {
-            return ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
+            return ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, PULSE_VISIBLE_DEFAULT);
         }
         public int GetDesatVal()
         {
@@ -220,7 +220,7 @@ namespace Universal
             // used as is.
             m_PatientFile = ReadRegistryString( CU_REGISTRY_PATH, PATIENT_FILE_NAME, base_path + PATIENT_FILE_DEFAULT );
             m_PortName = ReadRegistryString( CU_REGISTRY_PATH, COM_PORT_NAME, COM_PORT_DEFAULT );
-            m_ReportLandscape = ReadRegistryBool( CU_REGISTRY_PATH, REPORT_LANDSCAPE_NAME, false );
+            m_ReportLandscape = ReadRegistryBool( CU_REGISTRY_PATH, REPORT_LANDSCAPE_NAME, REPORT_LANDSCAPE_DEFAULT );
             m_ReportTitle = ReadRegistryString( CU_REGISTRY_PATH, REPORT_TITLE_NAME, REPORT_TITLE_DEFAULT );
             m_PreTime = ReadRegistryDouble( CU_REGISTRY_PATH, PRE_TIME_NAME, PRE_TIME_DEFAULT );
             m_PostTime = ReadRegistryDouble( CU_REGISTRY_PATH, POST_TIME_NAME, POST_TIME_DEFAULT );
@@ -228,10 +228,10 @@ namespace Universal
             m_rSO2Max = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MAX_NAME, RSO2_AXIS_MAX_DEFAULT );
             m_HbIMin = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MIN_NAME, HBI_AXIS_MIN_DEFAULT );
             m_HbIMax = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MAX_NAME, HBI_AXIS_MAX_DEFAULT );
-            m_Metric = ReadRegistryBool( CU_REGISTRY_PATH, DISPLAY_UNITS_METRIC_NAME, true );
+            m_Metric = ReadRegistryBool( CU_REGISTRY_PATH, DISPLAY_UNITS_METRIC_NAME, DISPLAY_UNITS_METRIC_DEFAULT );
 
-            m_HbiVis = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
-            m_PulseVis = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
+            m_HbiVis = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, HBI_VISIBLE_DEFAULT);
+            m_PulseVis = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, PULSE_VISIBLE_DEFAULT);
             m_DesatVal = ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
 
         }
