@@ -70,7 +70,7 @@ namespace Universal
         /// Calls the shell for the folder with CSIDL 0x002E, the shared public documents folder;
         /// the return value is not checked, so a failure gives an empty path.
         /// </summary>
-        private string GetAppDataPath() {
+        private string GetPublicDocumentsPath() {
             StringBuilder path = new StringBuilder( 260 );
             SHGetSpecialFolderPath( IntPtr.Zero, path, 0x002E, false );
             // 0x001A for application data
@@ -214,7 +214,7 @@ namespace Universal
         /// <summary>Reads the options from the registry</summary>
         public void LoadOptions() {
 
-            string base_path = GetAppDataPath();
+            string base_path = GetPublicDocumentsPath();
 
             // The default patient file lives under the public documents folder; stored paths are
             // used as is.
