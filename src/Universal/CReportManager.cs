@@ -208,8 +208,8 @@ namespace Universal
             Int32 PgWidth;
             System.Drawing.Rectangle MyRect = new System.Drawing.Rectangle();
             
-            string tmpStr;
-            int X = -1;
+            string PdfFilename;
+            int DotIndex = -1;
 
             if (Report == null) { return; }
             if (Report.CanPrint == false) { return; }
@@ -218,20 +218,18 @@ namespace Universal
             if (PReport.PageCount <= 0) { return; }
             {
                 
-                tmpStr = Filename;
-                X = tmpStr.LastIndexOf('.');
+                PdfFilename = Filename;
+                DotIndex = PdfFilename.LastIndexOf('.');
                 // A dot in a folder's name is no extension.
-                if (X > 0 && X > tmpStr.LastIndexOfAny(new char[] { '\\', '/' }))
+                if (DotIndex > 0 && DotIndex > PdfFilename.LastIndexOfAny(new char[] { '\\', '/' }))
                 {
-                    string S = tmpStr.Substring(X);
-                    if (S.ToLower() != ".pdf")
+                    if (PdfFilename.Substring(DotIndex).ToLower() != ".pdf")
                     {
-                        string B = tmpStr.Remove(X + 1);
-                        tmpStr = B + "pdf";
+                        PdfFilename = PdfFilename.Remove(DotIndex + 1) + "pdf";
                     }
                 }
                 else
-                    tmpStr = tmpStr + ".pdf";
+                    PdfFilename = PdfFilename + ".pdf";
 
                 {
                     try
@@ -240,7 +238,7 @@ namespace Universal
                         
                         MyPDF.InitLibrary("licensee@company.example", "YOUR-PDFDOCSCOUT-LICENSE-KEY");
                         
-                        MyPDF.OutputFileName = tmpStr;
+                        MyPDF.OutputFileName = PdfFilename;
                         MyPDF.OnePassWriting = true;
                         MyPDF.AutoOpenGeneratedPDF = true;	//Tell pdfDocScout to open the PDF file automatically.
                         MyPDF.BeginDocument();
