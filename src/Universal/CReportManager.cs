@@ -246,7 +246,7 @@ namespace Universal
                         {
                             for (i = 0; i < (PReport.PageCount); i++)
                             {
-                                if ((i - (0)) > 0)
+                                if (i > 0)
                                 {
                                     MyPDF.AddPage();
                                 }
