@@ -70,7 +70,7 @@ namespace Universal
         /// Calls the shell for the folder with CSIDL 0x002E, the shared public documents folder;
         /// the return value is not checked, so a failure gives an empty path.
         /// </summary>
-        private string GetAppDataPath() {
+        private string GetPublicDocumentsPath() {
             StringBuilder path = new StringBuilder( 260 );
             SHGetSpecialFolderPath( IntPtr.Zero, path, 0x002E, false );
             // 0x001A for application data
@@ -125,19 +125,16 @@ namespace Universal
         {
             // These getters read the registry directly, bypassing values changed but not yet
             // saved.
-            bool value = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
-            return value;
+            return ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, HBI_VISIBLE_DEFAULT);
         }
 
         public bool GetPulseVis()
         {
-            bool value = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
-            return value;
+            return ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, PULSE_VISIBLE_DEFAULT);
         }
         public int GetDesatVal()
         {
-            int value = ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
-            return value;
+            return ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
         }
 
 
@@ -217,25 +214,24 @@ namespace Universal
         /// <summary>Reads the options from the registry</summary>
         public void LoadOptions() {
 
-            string base_path = GetAppDataPath();
+            string base_path = GetPublicDocumentsPath();
 
             // The default patient file lives under the public documents folder; stored paths are
             // used as is.
             m_PatientFile = ReadRegistryString( CU_REGISTRY_PATH, PATIENT_FILE_NAME, base_path + PATIENT_FILE_DEFAULT );
             m_PortName = ReadRegistryString( CU_REGISTRY_PATH, COM_PORT_NAME, COM_PORT_DEFAULT );
-            m_ReportLandscape = ReadRegistryBool( CU_REGISTRY_PATH, REPORT_LANDSCAPE_NAME, false );
+            m_ReportLandscape = ReadRegistryBool( CU_REGISTRY_PATH, REPORT_LANDSCAPE_NAME, REPORT_LANDSCAPE_DEFAULT );
             m_ReportTitle = ReadRegistryString( CU_REGISTRY_PATH, REPORT_TITLE_NAME, REPORT_TITLE_DEFAULT );
             m_PreTime = ReadRegistryDouble( CU_REGISTRY_PATH, PRE_TIME_NAME, PRE_TIME_DEFAULT );
             m_PostTime = ReadRegistryDouble( CU_REGISTRY_PATH, POST_TIME_NAME, POST_TIME_DEFAULT );
-            // Min limits are passed as literal 0, matching their constants.
-            m_rSO2Min = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MIN_NAME, 0 );
+            m_rSO2Min = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MIN_NAME, RSO2_AXIS_MIN_DEFAULT );
             m_rSO2Max = ReadRegistryDouble( CU_REGISTRY_PATH, RSO2_AXIS_MAX_NAME, RSO2_AXIS_MAX_DEFAULT );
-            m_HbIMin = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MIN_NAME, 0 );
+            m_HbIMin = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MIN_NAME, HBI_AXIS_MIN_DEFAULT );
             m_HbIMax = ReadRegistryDouble( CU_REGISTRY_PATH, HBI_AXIS_MAX_NAME, HBI_AXIS_MAX_DEFAULT );
-            m_Metric = ReadRegistryBool( CU_REGISTRY_PATH, DISPLAY_UNITS_METRIC_NAME, true );
+            m_Metric = ReadRegistryBool( CU_REGISTRY_PATH, DISPLAY_UNITS_METRIC_NAME, DISPLAY_UNITS_METRIC_DEFAULT );
 
-            m_HbiVis = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, false);
-            m_PulseVis = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, false);
+            m_HbiVis = ReadRegistryBool(CU_REGISTRY_PATH, HBI_VISIBLE_NAME, HBI_VISIBLE_DEFAULT);
+            m_PulseVis = ReadRegistryBool(CU_REGISTRY_PATH, PULSE_VISIBLE_NAME, PULSE_VISIBLE_DEFAULT);
             m_DesatVal = ReadRegistryInt(CU_REGISTRY_PATH, DESAT_VALUE_NAME, DESAT_VALUE_DEFAULT);
 
         }
