@@ -182,10 +182,9 @@ namespace WelvaRio.DataObjects
                 double value = dataseries.GetData(DataIndex);
                 for (int i = 0; i < m_MarkerList.Count; i++)
                 {
-                    DateTime temp1 = m_MarkerList[i].MarkerTime;
                     // 0.05 / 86400 turns 0.05 s into days, the unit of OA dates, which is about
                     // 5.8e-7.
-                    if (temp1.ToOADate() >= (value - 0.05 / (24 * 60 * 60)))
+                    if (m_MarkerList[i].MarkerTime.ToOADate() >= (value - 0.05 / (24 * 60 * 60)))
                         if (m_MarkerList[i].MarkerTime.ToOADate() <= (value + 0.05 / (24 * 60 * 60)))
                             return retval + CultureInfo.CurrentCulture.TextInfo.ListSeparator + m_MarkerList[i].MarkerLabel;
                 }
