@@ -150,7 +150,6 @@ namespace WelvaRio.DataObjects
             Writer.WriteLine(writestring);
 
             // Write the data - value1, value2
-            DateTimeFormatInfo fmt = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
             for (int i = 0; i < shortestdata; i++)
             {
                 // Column 0 holds OLE Automation dates, so it is written as a date plus a time,
@@ -169,8 +168,7 @@ namespace WelvaRio.DataObjects
                 {
                     // A non-time first column takes only one field, which leaves it one column
                     // short of the two-field Date, Time header.
-                    double val = m_DataSeriesList[0].GetData(i);
-                    writestring = val.ToString(Utilities.DOUBLE_FORMAT);
+                    writestring = m_DataSeriesList[0].GetData(i).ToString(Utilities.DOUBLE_FORMAT);
                 }
 
                 for (int j = 1; j < m_DataSeriesList.Count; j++)
