@@ -110,18 +110,18 @@ namespace WelvaRio {
 			// The coordinate text is shown for one draw only and then cleared; mouse handlers set
 			// it again while dragging and on release.
 			if ( FDrawText ) {
-				CUnitType ST2;
+				CUnitType yUnits;
 				System.Drawing.Font sFont = new System.Drawing.Font( System.Drawing.FontFamily.GenericSansSerif, 10 );
 				if ( RightAxis ) {
-					ST2 = Scaling.RightUnits;
+					yUnits = Scaling.RightUnits;
 				} else {
-					ST2 = Scaling.LeftUnits;
+					yUnits = Scaling.LeftUnits;
 				}
 				// X is always labelled with the bottom axis units, even when the cursor uses the
 				// top axis.
 				Canvas.DrawString(
 					"(" + FPosition.X.ToString( "0.000 " ) + Utilities.UnitsToString( Scaling.BottomUnits ) + " ," +
-					FPosition.Y.ToString( "0.000 " ) + Utilities.UnitsToString(ST2) + ")", 
+					FPosition.Y.ToString( "0.000 " ) + Utilities.UnitsToString(yUnits) + ")", 
 					sFont,
 					Brushes.Black,
 					Scaling.PlotRect.Location
