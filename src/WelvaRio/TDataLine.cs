@@ -52,24 +52,24 @@ namespace WelvaRio {
 			double X;
 			double Y;
 
-			CUnitType AxisTop;
+			CUnitType XAxisUnits;
 			if ( TopAxis ) {
-				AxisTop = Scaling.TopUnits;
+				XAxisUnits = Scaling.TopUnits;
 			} else {
-				AxisTop = Scaling.BottomUnits;
+				XAxisUnits = Scaling.BottomUnits;
 			}
 
-			CUnitType AxisRight;
+			CUnitType YAxisUnits;
 			if ( RightAxis ) {
-				AxisRight = Scaling.RightUnits;
+				YAxisUnits = Scaling.RightUnits;
 			} else {
-				AxisRight = Scaling.LeftUnits;
+				YAxisUnits = Scaling.LeftUnits;
 			}
 
 			// Test units for validity
 			if (
-				!Utilities.ConversionValid( FXData.Units, AxisTop ) ||
-				!Utilities.ConversionValid( FYData.Units, AxisRight )
+				!Utilities.ConversionValid( FXData.Units, XAxisUnits ) ||
+				!Utilities.ConversionValid( FYData.Units, YAxisUnits )
 			) {
 				pen.Dispose();
 				return;
@@ -96,8 +96,8 @@ namespace WelvaRio {
 					XData.IsValidData( i ) &&
 					YData.IsValidData( i )
 				) {
-					X = Utilities.ConvertUnits( XData.GetData( i ), XData.Units, AxisTop );
-					Y = Utilities.ConvertUnits( YData.GetData( i ), YData.Units, AxisRight );
+					X = Utilities.ConvertUnits( XData.GetData( i ), XData.Units, XAxisUnits );
+					Y = Utilities.ConvertUnits( YData.GetData( i ), YData.Units, YAxisUnits );
 
 
 					pt = Scaling.ScaleToPixel( X, Y, TopAxis, RightAxis );
@@ -109,8 +109,8 @@ namespace WelvaRio {
 				// Anything below zero gets a light grey area to indicate that it is not real
 				// data. currently this mean not measuring anything good.
 				if ( i < nCount - 1 && YData.GetData( i ) < 0 ) {
-					double x0 = Utilities.ConvertUnits( XData.GetData( i ), XData.Units, AxisTop );
-					double x1 = Utilities.ConvertUnits( XData.GetData( i + 1 ), XData.Units, AxisTop );
+					double x0 = Utilities.ConvertUnits( XData.GetData( i ), XData.Units, XAxisUnits );
+					double x1 = Utilities.ConvertUnits( XData.GetData( i + 1 ), XData.Units, XAxisUnits );
 					// Only the X pixel positions matter here; Y is replaced with the plot
 					// rectangle's top and bottom, giving a full-height band from sample i to
 					// sample i+1.

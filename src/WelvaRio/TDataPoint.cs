@@ -64,24 +64,24 @@ namespace WelvaRio {
 
 			// Pick the horizontal and vertical axis units the point is plotted against, so data in
 			// other units can be converted.
-			CUnitType AxisTop;
+			CUnitType XAxisUnits;
 			if ( TopAxis ) {
-				AxisTop = Scaling.TopUnits;
+				XAxisUnits = Scaling.TopUnits;
 			} else {
-				AxisTop = Scaling.BottomUnits;
+				XAxisUnits = Scaling.BottomUnits;
 			}
 
-			CUnitType AxisRight;
+			CUnitType YAxisUnits;
 			if ( RightAxis ) {
-				AxisRight = Scaling.RightUnits;
+				YAxisUnits = Scaling.RightUnits;
 			} else {
-				AxisRight = Scaling.LeftUnits;
+				YAxisUnits = Scaling.LeftUnits;
 			}
 
 			// Test units for validity
 			if (
-				!Utilities.ConversionValid( FXUnits, AxisTop ) ||
-				!Utilities.ConversionValid( FYUnits, AxisRight )
+				!Utilities.ConversionValid( FXUnits, XAxisUnits ) ||
+				!Utilities.ConversionValid( FYUnits, YAxisUnits )
 			) {
 				// Units that cannot be converted to the axis units mean the point is silently not
 				// drawn.
@@ -90,8 +90,8 @@ namespace WelvaRio {
 				return;
 			}
 
-			X = Utilities.ConvertUnits( FXData, FXUnits, AxisTop );
-			Y = Utilities.ConvertUnits( FYData, FYUnits, AxisRight );
+			X = Utilities.ConvertUnits( FXData, FXUnits, XAxisUnits );
+			Y = Utilities.ConvertUnits( FYData, FYUnits, YAxisUnits );
 
 			pt = Scaling.ScaleToPixel( X, Y, TopAxis, RightAxis );
 			// Start from a zero-size rectangle at the pixel and grow it by FSize on each side, so
