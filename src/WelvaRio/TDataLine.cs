@@ -116,8 +116,7 @@ namespace WelvaRio {
 					// sample i+1.
 					Point p0 = Scaling.ScaleToPixel( x0, 1, TopAxis, RightAxis );
 					Point p1 = Scaling.ScaleToPixel( x1, 1, TopAxis, RightAxis );
-					Rectangle rc = Scaling.PlotRect;
-					p0.Y = rc.Top;
+					p0.Y = Scaling.PlotRect.Top;
 					p1.Y = Scaling.PlotRect.Bottom;
 					Canvas.FillRectangle(
 						Brushes.LightGray,
