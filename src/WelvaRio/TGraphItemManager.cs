@@ -98,30 +98,30 @@ namespace WelvaRio {
           TempExtent=max;
           TempInc=(TempExtent-TempOrigin)/5;
         } else {      
-          double TempVal1;
-          double TempVal2;
+          double TempStep;
+          double TempSpan;
           double TempRange=max-min;
           
           // Start step is one fifth of the next power of ten. Example: a range of 37 gives 100/5 =
-          // 20. TempVal2 then grows in whole steps until it exceeds the range, here 40.
+          // 20. TempSpan then grows in whole steps until it exceeds the range, here 40.
           TempInc=(Math.Pow(10,Math.Ceiling(Math.Log10(TempRange))))/5;
-          TempVal2=TempVal1=TempInc;
-          while (TempVal2<=TempRange) {
-            TempVal2=TempVal2+TempVal1;
+          TempSpan=TempStep=TempInc;
+          while (TempSpan<=TempRange) {
+            TempSpan=TempSpan+TempStep;
           }        
           // The origin snaps to 0 when min is below one step. Otherwise it snaps to a power of ten
           // at or below min, or, for negative values, to minus a power of ten at or beyond min.
           if (min==0) {
             TempOrigin=0;
           } else if (min>0) {
-            if (min<TempVal1) {
+            if (min<TempStep) {
               TempOrigin=0;
             } else {
               TempOrigin=Math.Pow(10, Math.Floor(Math.Log10(min)));
             }
           } else { // min<0
-            if (Math.Abs(min)<TempVal1) {
-              TempOrigin=-TempVal1;
+            if (Math.Abs(min)<TempStep) {
+              TempOrigin=-TempStep;
             } else {
               TempOrigin=-Math.Pow(10, Math.Ceiling(Math.Log10(Math.Abs(min))));
             }
@@ -129,7 +129,7 @@ namespace WelvaRio {
           
           // Rescale to five steps across the span. Then move the origin up while a whole step
           // still fits below min, and extend the extent until it reaches max.
-          TempExtent=TempOrigin+TempVal2;
+          TempExtent=TempOrigin+TempSpan;
           TempInc=(TempExtent-TempOrigin)/5;
           while (TempOrigin+TempInc<min) {
             TempOrigin=TempOrigin+TempInc;
