@@ -152,7 +152,7 @@ namespace WelvaRio
             int X;
             int XTM;
             int YTM;
-            double Log;
+            double TickValue;
             string Label;
             Point P = new Point(0, 0);
             SizeF S;
@@ -197,14 +197,14 @@ namespace WelvaRio
                     {
                         // Tick values step evenly in log space, so each tick is 10^Inc times the
                         // previous one, or the inverse when Origin > Extent.
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
                     }
                     else
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
                     }
 
-                    X = Scaling.CalcPixels(Log,
+                    X = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Left,
@@ -230,7 +230,7 @@ namespace WelvaRio
                             // When LogExpIsLabel is set, the label is only the exponent. Otherwise
                             // it is "10" with the exponent drawn half a line higher, just right of
                             // the "10".
-                            S = Canvas.MeasureString((Math.Log10(Log)).ToString(), Ft);
+                            S = Canvas.MeasureString((Math.Log10(TickValue)).ToString(), Ft);
                         }
                         else
                         {
@@ -252,14 +252,14 @@ namespace WelvaRio
                         {
                             if (Axis.LogExpIsLabel)
                             {
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), Ft, Brushes.Black, P);
                             }
                             else
                             {
                                 Canvas.DrawString("10", Ft, Brushes.Black, P);
                                 P.Y -= Convert.ToInt32(S.Height / 2);
                                 P.X += Convert.ToInt32(S.Width);
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), SupFt, Brushes.Black, P);
                             }
                         }
                     }
@@ -280,7 +280,7 @@ namespace WelvaRio
                 {
                     // Date and time axes start exactly at Origin, read as an OLE Automation date
                     // (days as a double). They are not snapped to a multiple of Inc.
-                    Log = Axis.Origin;
+                    TickValue = Axis.Origin;
                 }
                 else
                 {
@@ -290,18 +290,18 @@ namespace WelvaRio
                     // Inc 5 gives 10. Inc must be greater than zero or this loop does not end.
                     if (Axis.Origin < 0)
                     {
-                        Log = 0;
-                        while (Log > Axis.Origin)
+                        TickValue = 0;
+                        while (TickValue > Axis.Origin)
                         {
-                            Log -= Axis.Inc;
+                            TickValue -= Axis.Inc;
                         }
                     }
                     else
                     {
-                        Log = 0;
-                        while (Log < Axis.Origin)
+                        TickValue = 0;
+                        while (TickValue < Axis.Origin)
                         {
-                            Log += Axis.Inc;
+                            TickValue += Axis.Inc;
                         }
                     }
                 }
@@ -316,11 +316,11 @@ namespace WelvaRio
                     {
                         // Tick labels use the current culture's number format. The date and time
                         // labels below also use its date and time patterns.
-                        Label = Log.ToString();
+                        Label = TickValue.ToString();
                     }
                     else
                     {
-                        D = DateTime.FromOADate(Log);
+                        D = DateTime.FromOADate(TickValue);
                         if (Axis.Units == CUnitType.Time)
                         {
                             Label = D.ToLongTimeString();
@@ -331,7 +331,7 @@ namespace WelvaRio
                         }
                     }
 
-                    X = Scaling.CalcPixels(Log,
+                    X = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Left,
@@ -368,11 +368,11 @@ namespace WelvaRio
                     // counts down.
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log += Axis.Inc;
+                        TickValue += Axis.Inc;
                     }
                     else
                     {
-                        Log -= Axis.Inc;
+                        TickValue -= Axis.Inc;
                     }
                 }
                 Ft.Dispose();
@@ -430,7 +430,7 @@ namespace WelvaRio
             int Y;
             int XTM;
             int YTM;
-            double Log;
+            double TickValue;
             string Label;
             Point P = new Point(0, 0);
             SizeF S;
@@ -463,16 +463,16 @@ namespace WelvaRio
                 {
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
                     }
                     else
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
                     }
 
                     // Bottom is passed before Top, mirroring Left before Right on the horizontal
                     // axis, so Origin sits at the bottom edge.
-                    Y = Scaling.CalcPixels(Log,
+                    Y = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Bottom,
@@ -491,7 +491,7 @@ namespace WelvaRio
 
                         if (Axis.LogExpIsLabel)
                         {
-                            S = Canvas.MeasureString((Math.Log10(Log)).ToString(), Ft);
+                            S = Canvas.MeasureString((Math.Log10(TickValue)).ToString(), Ft);
                         }
                         else
                         {
@@ -523,12 +523,12 @@ namespace WelvaRio
                         {
                             if (Axis.LogExpIsLabel)
                             {
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), Ft, Brushes.Black, new Point(0, 0));
                             }
                             else
                             {
                                 Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
-                                Canvas.DrawString((Math.Log10(Log)).ToString(),
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(),
                                 SupFt,
                                 Brushes.Black,
                                 new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
@@ -555,23 +555,23 @@ namespace WelvaRio
                 XTM = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
                 {
-                    Log = Axis.Origin;
+                    TickValue = Axis.Origin;
                 }
                 else
                 {
-                    Log = 0;
+                    TickValue = 0;
                     if (Axis.Origin < 0)
                     {
-                        while (Log > Axis.Origin)
+                        while (TickValue > Axis.Origin)
                         {
-                            Log -= Axis.Inc;
+                            TickValue -= Axis.Inc;
                         }
                     }
                     else
                     {
-                        while (Log < Axis.Origin)
+                        while (TickValue < Axis.Origin)
                         {
-                            Log += Axis.Inc;
+                            TickValue += Axis.Inc;
                         }
                     }
                 }
@@ -580,7 +580,7 @@ namespace WelvaRio
                 J < I;
                 J++)
                 {
-                    Y = Scaling.CalcPixels(Log,
+                    Y = Scaling.CalcPixels(TickValue,
                         Axis.Origin,
                         Axis.Extent,
                         Scaling.PlotRect.Bottom,
@@ -601,15 +601,15 @@ namespace WelvaRio
                         // horizontal axis labels them.
                         if (Axis.Units == CUnitType.Time)
                         {
-                            Label = DateTime.FromOADate(Log).ToLongTimeString();
+                            Label = DateTime.FromOADate(TickValue).ToLongTimeString();
                         }
                         else if (Axis.Units == CUnitType.Date)
                         {
-                            Label = DateTime.FromOADate(Log).ToShortDateString();
+                            Label = DateTime.FromOADate(TickValue).ToShortDateString();
                         }
                         else
                         {
-                            Label = Log.ToString();
+                            Label = TickValue.ToString();
                         }
                         S = Canvas.MeasureString(Label, Ft);
                         if (Direction > 0)
@@ -635,11 +635,11 @@ namespace WelvaRio
 
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log += Axis.Inc;
+                        TickValue += Axis.Inc;
                     }
                     else
                     {
-                        Log -= Axis.Inc;
+                        TickValue -= Axis.Inc;
                     }
                 }
                 Ft.Dispose();
