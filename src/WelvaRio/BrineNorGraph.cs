@@ -147,7 +147,7 @@ namespace WelvaRio
             bool MinorGrid)
         {
             // Draw an X axis for this graph
-            int I;
+            int TickCount;
             int J;
             int X;
             int XTM;
@@ -179,7 +179,7 @@ namespace WelvaRio
                 // example, Origin 1, Extent 1000 and Inc 1 give |3 - 0| / 1 + 1 = 4 ticks, at 1,
                 // 10, 100 and 1000. Convert.ToInt32 rounds to the nearest integer rather than
                 // truncating.
-                I = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
+                TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
                 YTM = Y;
                 // Tick marks are a fixed 5 pixels long and are not scaled. Direction -1 points
                 // them up from the top axis and +1 down from the bottom axis.
@@ -190,7 +190,7 @@ namespace WelvaRio
                 // of zero or less.
                 SupFt = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor) - 2);
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Origin < Axis.Extent)
@@ -272,7 +272,7 @@ namespace WelvaRio
                 // This count has two more ticks than the span holds, as on the vertical axis. For
                 // example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes. Passes outside
                 // the plot are dropped by the range check below.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
+                TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = Y;
                 XTM = Y + 5 * Direction;
 
@@ -309,7 +309,7 @@ namespace WelvaRio
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
 
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Units != CUnitType.Time && Axis.Units != CUnitType.Date)
@@ -425,7 +425,7 @@ namespace WelvaRio
             bool MinorGrid)
         {
             // Draw a Y axis for this graph
-            int I;
+            int TickCount;
             int J;
             int Y;
             int XTM;
@@ -452,13 +452,13 @@ namespace WelvaRio
 
             if (Axis.LogScale)
             {
-                I = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
+                TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
                 YTM = X;
                 XTM = X + 5 * Direction;
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
                 SupFt = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor) - 2);
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Origin < Axis.Extent)
@@ -550,7 +550,7 @@ namespace WelvaRio
                 // As on the horizontal axis, the count has two more ticks than the span holds, as a
                 // snapped first tick can fall outside the plot. For example, Origin -3, Extent 10
                 // and Inc 2 give 13 / 2 + 2 = 8 passes, -4 to 10; -4 is dropped below.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
+                TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
                 YTM = X;
                 XTM = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
@@ -577,7 +577,7 @@ namespace WelvaRio
                 }
 
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     Y = Scaling.CalcPixels(TickValue,
