@@ -150,8 +150,8 @@ namespace WelvaRio
             int TickCount;
             int J;
             int X;
-            int XTM;
-            int YTM;
+            int TickEnd;
+            int TickStart;
             double TickValue;
             string Label;
             Point P = new Point(0, 0);
@@ -180,10 +180,10 @@ namespace WelvaRio
                 // 10, 100 and 1000. Convert.ToInt32 rounds to the nearest integer rather than
                 // truncating.
                 TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
-                YTM = Y;
+                TickStart = Y;
                 // Tick marks are a fixed 5 pixels long and are not scaled. Direction -1 points
                 // them up from the top axis and +1 down from the bottom axis.
-                XTM = Y + 5 * Direction;
+                TickEnd = Y + 5 * Direction;
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
                 // The exponent font is 2 points smaller than the tick font. LabelSize *
                 // ScalingFactor must stay above 2, because the Font constructor throws on a size
@@ -214,7 +214,7 @@ namespace WelvaRio
 
                     if (X <= Scaling.PlotRect.Right)
                     {
-                        Canvas.DrawLine(Pn, X, YTM, X, XTM);
+                        Canvas.DrawLine(Pn, X, TickStart, X, TickEnd);
                         // No grid line is drawn on the frame edges, so the black outline is not
                         // painted over in grey.
                         if (MajorGrid && X != Scaling.PlotRect.Left && X != Scaling.PlotRect.Right)
@@ -240,11 +240,11 @@ namespace WelvaRio
                         P.X = X - Convert.ToInt32(S.Width / 2);
                         if (Direction > 0)
                         {
-                            P.Y = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
-                            P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
                         // Tick labels are drawn only when TickLabel is on, as only then does the
                         // plot layout leave room for them; P is set either way for the caption.
@@ -273,8 +273,8 @@ namespace WelvaRio
                 // example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes. Passes outside
                 // the plot are dropped by the range check below.
                 TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
-                YTM = Y;
-                XTM = Y + 5 * Direction;
+                TickStart = Y;
+                TickEnd = Y + 5 * Direction;
 
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
                 {
@@ -343,7 +343,7 @@ namespace WelvaRio
                     // Origin–Extent range.
                     if (X >= Scaling.PlotRect.Left && X <= Scaling.PlotRect.Right)
                     {
-                        Canvas.DrawLine(Pn, X, YTM, X, XTM);
+                        Canvas.DrawLine(Pn, X, TickStart, X, TickEnd);
                         if (MajorGrid && X != Scaling.PlotRect.Left && X != Scaling.PlotRect.Right)
                         {
                             Canvas.DrawLine(G, X, Scaling.PlotRect.Bottom - 1, X, Scaling.PlotRect.Top + 1);
@@ -353,11 +353,11 @@ namespace WelvaRio
                         P.X = X - Convert.ToInt32(S.Width / 2);
                         if (Direction > 0)
                         {
-                            P.Y = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
-                            P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
                         if (Axis.TickLabel)
                         {
@@ -428,8 +428,8 @@ namespace WelvaRio
             int TickCount;
             int J;
             int Y;
-            int XTM;
-            int YTM;
+            int TickEnd;
+            int TickStart;
             double TickValue;
             string Label;
             Point P = new Point(0, 0);
@@ -453,8 +453,8 @@ namespace WelvaRio
             if (Axis.LogScale)
             {
                 TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
-                YTM = X;
-                XTM = X + 5 * Direction;
+                TickStart = X;
+                TickEnd = X + 5 * Direction;
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
                 SupFt = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor) - 2);
                 for (J = 0;
@@ -483,7 +483,7 @@ namespace WelvaRio
                     // Ticks above the top of the plot are skipped.
                     if (Y >= Scaling.PlotRect.Top)
                     {
-                        Canvas.DrawLine(Pn, YTM, Y, XTM, Y);
+                        Canvas.DrawLine(Pn, TickStart, Y, TickEnd, Y);
                         if (MajorGrid && Y != Scaling.PlotRect.Top && Y != Scaling.PlotRect.Bottom)
                         {
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
@@ -506,12 +506,12 @@ namespace WelvaRio
                             // P starts half a width below the tick. On the left it is rotated +90
                             // degrees and reads downward, so P starts half a width above.
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
-                            P.X = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
                             P.Y = Y - Convert.ToInt32(S.Width / 2);
-                            P.X = XTM - Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd - Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
 
                         Canvas.TranslateTransform(P.X, P.Y);
@@ -551,8 +551,8 @@ namespace WelvaRio
                 // snapped first tick can fall outside the plot. For example, Origin -3, Extent 10
                 // and Inc 2 give 13 / 2 + 2 = 8 passes, -4 to 10; -4 is dropped below.
                 TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
-                YTM = X;
-                XTM = X + 5 * Direction;
+                TickStart = X;
+                TickEnd = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
                 {
                     TickValue = Axis.Origin;
@@ -591,7 +591,7 @@ namespace WelvaRio
                     // Both edges are checked because snapping can start outside the plot.
                     if (Y >= Scaling.PlotRect.Top && Y <= Scaling.PlotRect.Bottom)
                     {
-                        Canvas.DrawLine(Pn, YTM, Y, XTM, Y);
+                        Canvas.DrawLine(Pn, TickStart, Y, TickEnd, Y);
                         if (MajorGrid && Y != Scaling.PlotRect.Top && Y != Scaling.PlotRect.Bottom)
                         {
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
@@ -615,12 +615,12 @@ namespace WelvaRio
                         if (Direction > 0)
                         {
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
-                            P.X = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
                             P.Y = Y - Convert.ToInt32(S.Width / 2);
-                            P.X = XTM - Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd - Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
 
                         Canvas.TranslateTransform(P.X, P.Y);
