@@ -147,12 +147,12 @@ namespace WelvaRio
             bool MinorGrid)
         {
             // Draw an X axis for this graph
-            int I;
+            int TickCount;
             int J;
             int X;
-            int XTM;
-            int YTM;
-            double Log;
+            int TickEnd;
+            int TickStart;
+            double TickValue;
             string Label;
             Point P = new Point(0, 0);
             SizeF S;
@@ -179,32 +179,32 @@ namespace WelvaRio
                 // example, Origin 1, Extent 1000 and Inc 1 give |3 - 0| / 1 + 1 = 4 ticks, at 1,
                 // 10, 100 and 1000. Convert.ToInt32 rounds to the nearest integer rather than
                 // truncating.
-                I = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
-                YTM = Y;
+                TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
+                TickStart = Y;
                 // Tick marks are a fixed 5 pixels long and are not scaled. Direction -1 points
                 // them up from the top axis and +1 down from the bottom axis.
-                XTM = Y + 5 * Direction;
+                TickEnd = Y + 5 * Direction;
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
                 // The exponent font is 2 points smaller than the tick font. LabelSize *
                 // ScalingFactor must stay above 2, because the Font constructor throws on a size
                 // of zero or less.
                 SupFt = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor) - 2);
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Origin < Axis.Extent)
                     {
                         // Tick values step evenly in log space, so each tick is 10^Inc times the
                         // previous one, or the inverse when Origin > Extent.
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
                     }
                     else
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
                     }
 
-                    X = Scaling.CalcPixels(Log,
+                    X = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Left,
@@ -214,7 +214,7 @@ namespace WelvaRio
 
                     if (X <= Scaling.PlotRect.Right)
                     {
-                        Canvas.DrawLine(Pn, X, YTM, X, XTM);
+                        Canvas.DrawLine(Pn, X, TickStart, X, TickEnd);
                         // No grid line is drawn on the frame edges, so the black outline is not
                         // painted over in grey.
                         if (MajorGrid && X != Scaling.PlotRect.Left && X != Scaling.PlotRect.Right)
@@ -230,7 +230,7 @@ namespace WelvaRio
                             // When LogExpIsLabel is set, the label is only the exponent. Otherwise
                             // it is "10" with the exponent drawn half a line higher, just right of
                             // the "10".
-                            S = Canvas.MeasureString((Math.Log10(Log)).ToString(), Ft);
+                            S = Canvas.MeasureString((Math.Log10(TickValue)).ToString(), Ft);
                         }
                         else
                         {
@@ -240,11 +240,11 @@ namespace WelvaRio
                         P.X = X - Convert.ToInt32(S.Width / 2);
                         if (Direction > 0)
                         {
-                            P.Y = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
-                            P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
                         // Tick labels are drawn only when TickLabel is on, as only then does the
                         // plot layout leave room for them; P is set either way for the caption.
@@ -252,14 +252,14 @@ namespace WelvaRio
                         {
                             if (Axis.LogExpIsLabel)
                             {
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, P);
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), Ft, Brushes.Black, P);
                             }
                             else
                             {
                                 Canvas.DrawString("10", Ft, Brushes.Black, P);
                                 P.Y -= Convert.ToInt32(S.Height / 2);
                                 P.X += Convert.ToInt32(S.Width);
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), SupFt, Brushes.Black, P);
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), SupFt, Brushes.Black, P);
                             }
                         }
                     }
@@ -272,15 +272,15 @@ namespace WelvaRio
                 // This count has two more ticks than the span holds, as on the vertical axis. For
                 // example, Origin 0, Extent 10 and Inc 2 give 10 / 2 + 2 = 7 passes. Passes outside
                 // the plot are dropped by the range check below.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
-                YTM = Y;
-                XTM = Y + 5 * Direction;
+                TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
+                TickStart = Y;
+                TickEnd = Y + 5 * Direction;
 
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
                 {
                     // Date and time axes start exactly at Origin, read as an OLE Automation date
                     // (days as a double). They are not snapped to a multiple of Inc.
-                    Log = Axis.Origin;
+                    TickValue = Axis.Origin;
                 }
                 else
                 {
@@ -290,18 +290,18 @@ namespace WelvaRio
                     // Inc 5 gives 10. Inc must be greater than zero or this loop does not end.
                     if (Axis.Origin < 0)
                     {
-                        Log = 0;
-                        while (Log > Axis.Origin)
+                        TickValue = 0;
+                        while (TickValue > Axis.Origin)
                         {
-                            Log -= Axis.Inc;
+                            TickValue -= Axis.Inc;
                         }
                     }
                     else
                     {
-                        Log = 0;
-                        while (Log < Axis.Origin)
+                        TickValue = 0;
+                        while (TickValue < Axis.Origin)
                         {
-                            Log += Axis.Inc;
+                            TickValue += Axis.Inc;
                         }
                     }
                 }
@@ -309,18 +309,18 @@ namespace WelvaRio
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
 
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Units != CUnitType.Time && Axis.Units != CUnitType.Date)
                     {
                         // Tick labels use the current culture's number format. The date and time
                         // labels below also use its date and time patterns.
-                        Label = Log.ToString();
+                        Label = TickValue.ToString();
                     }
                     else
                     {
-                        D = DateTime.FromOADate(Log);
+                        D = DateTime.FromOADate(TickValue);
                         if (Axis.Units == CUnitType.Time)
                         {
                             Label = D.ToLongTimeString();
@@ -331,7 +331,7 @@ namespace WelvaRio
                         }
                     }
 
-                    X = Scaling.CalcPixels(Log,
+                    X = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Left,
@@ -343,7 +343,7 @@ namespace WelvaRio
                     // Origin–Extent range.
                     if (X >= Scaling.PlotRect.Left && X <= Scaling.PlotRect.Right)
                     {
-                        Canvas.DrawLine(Pn, X, YTM, X, XTM);
+                        Canvas.DrawLine(Pn, X, TickStart, X, TickEnd);
                         if (MajorGrid && X != Scaling.PlotRect.Left && X != Scaling.PlotRect.Right)
                         {
                             Canvas.DrawLine(G, X, Scaling.PlotRect.Bottom - 1, X, Scaling.PlotRect.Top + 1);
@@ -353,11 +353,11 @@ namespace WelvaRio
                         P.X = X - Convert.ToInt32(S.Width / 2);
                         if (Direction > 0)
                         {
-                            P.Y = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
-                            P.Y = XTM - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
+                            P.Y = TickEnd - Convert.ToInt32(S.Height + 5 * Scaling.ScalingFactor);
                         }
                         if (Axis.TickLabel)
                         {
@@ -368,11 +368,11 @@ namespace WelvaRio
                     // counts down.
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log += Axis.Inc;
+                        TickValue += Axis.Inc;
                     }
                     else
                     {
-                        Log -= Axis.Inc;
+                        TickValue -= Axis.Inc;
                     }
                 }
                 Ft.Dispose();
@@ -425,12 +425,12 @@ namespace WelvaRio
             bool MinorGrid)
         {
             // Draw a Y axis for this graph
-            int I;
+            int TickCount;
             int J;
             int Y;
-            int XTM;
-            int YTM;
-            double Log;
+            int TickEnd;
+            int TickStart;
+            double TickValue;
             string Label;
             Point P = new Point(0, 0);
             SizeF S;
@@ -452,27 +452,27 @@ namespace WelvaRio
 
             if (Axis.LogScale)
             {
-                I = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
-                YTM = X;
-                XTM = X + 5 * Direction;
+                TickCount = Convert.ToInt32(Math.Abs(Math.Log10(Axis.Extent) - Math.Log10(Axis.Origin)) / Axis.Inc) + 1;
+                TickStart = X;
+                TickEnd = X + 5 * Direction;
                 Ft = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor));
                 SupFt = new Font(this.Font.FontFamily, Convert.ToSingle(Axis.LabelSize * Scaling.ScalingFactor) - 2);
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) + Axis.Inc * Convert.ToDouble(J));
                     }
                     else
                     {
-                        Log = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
+                        TickValue = Math.Pow(10, Math.Log10(Axis.Origin) - Axis.Inc * Convert.ToDouble(J));
                     }
 
                     // Bottom is passed before Top, mirroring Left before Right on the horizontal
                     // axis, so Origin sits at the bottom edge.
-                    Y = Scaling.CalcPixels(Log,
+                    Y = Scaling.CalcPixels(TickValue,
                             Axis.Origin,
                             Axis.Extent,
                             Scaling.PlotRect.Bottom,
@@ -483,7 +483,7 @@ namespace WelvaRio
                     // Ticks above the top of the plot are skipped.
                     if (Y >= Scaling.PlotRect.Top)
                     {
-                        Canvas.DrawLine(Pn, YTM, Y, XTM, Y);
+                        Canvas.DrawLine(Pn, TickStart, Y, TickEnd, Y);
                         if (MajorGrid && Y != Scaling.PlotRect.Top && Y != Scaling.PlotRect.Bottom)
                         {
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
@@ -491,7 +491,7 @@ namespace WelvaRio
 
                         if (Axis.LogExpIsLabel)
                         {
-                            S = Canvas.MeasureString((Math.Log10(Log)).ToString(), Ft);
+                            S = Canvas.MeasureString((Math.Log10(TickValue)).ToString(), Ft);
                         }
                         else
                         {
@@ -506,12 +506,12 @@ namespace WelvaRio
                             // P starts half a width below the tick. On the left it is rotated +90
                             // degrees and reads downward, so P starts half a width above.
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
-                            P.X = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
                             P.Y = Y - Convert.ToInt32(S.Width / 2);
-                            P.X = XTM - Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd - Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
 
                         Canvas.TranslateTransform(P.X, P.Y);
@@ -523,12 +523,12 @@ namespace WelvaRio
                         {
                             if (Axis.LogExpIsLabel)
                             {
-                                Canvas.DrawString((Math.Log10(Log)).ToString(), Ft, Brushes.Black, new Point(0, 0));
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(), Ft, Brushes.Black, new Point(0, 0));
                             }
                             else
                             {
                                 Canvas.DrawString("10", Ft, Brushes.Black, new Point(0, 0));
-                                Canvas.DrawString((Math.Log10(Log)).ToString(),
+                                Canvas.DrawString((Math.Log10(TickValue)).ToString(),
                                 SupFt,
                                 Brushes.Black,
                                 new Point(Convert.ToInt32(S.Width), -Convert.ToInt32(S.Height / 2)));
@@ -550,37 +550,37 @@ namespace WelvaRio
                 // As on the horizontal axis, the count has two more ticks than the span holds, as a
                 // snapped first tick can fall outside the plot. For example, Origin -3, Extent 10
                 // and Inc 2 give 13 / 2 + 2 = 8 passes, -4 to 10; -4 is dropped below.
-                I = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
-                YTM = X;
-                XTM = X + 5 * Direction;
+                TickCount = Convert.ToInt32(Math.Abs(Axis.Extent - Axis.Origin) / Axis.Inc) + 2;
+                TickStart = X;
+                TickEnd = X + 5 * Direction;
                 if (Axis.Units == CUnitType.Date || Axis.Units == CUnitType.Time)
                 {
-                    Log = Axis.Origin;
+                    TickValue = Axis.Origin;
                 }
                 else
                 {
-                    Log = 0;
+                    TickValue = 0;
                     if (Axis.Origin < 0)
                     {
-                        while (Log > Axis.Origin)
+                        while (TickValue > Axis.Origin)
                         {
-                            Log -= Axis.Inc;
+                            TickValue -= Axis.Inc;
                         }
                     }
                     else
                     {
-                        while (Log < Axis.Origin)
+                        while (TickValue < Axis.Origin)
                         {
-                            Log += Axis.Inc;
+                            TickValue += Axis.Inc;
                         }
                     }
                 }
 
                 for (J = 0;
-                J < I;
+                J < TickCount;
                 J++)
                 {
-                    Y = Scaling.CalcPixels(Log,
+                    Y = Scaling.CalcPixels(TickValue,
                         Axis.Origin,
                         Axis.Extent,
                         Scaling.PlotRect.Bottom,
@@ -591,7 +591,7 @@ namespace WelvaRio
                     // Both edges are checked because snapping can start outside the plot.
                     if (Y >= Scaling.PlotRect.Top && Y <= Scaling.PlotRect.Bottom)
                     {
-                        Canvas.DrawLine(Pn, YTM, Y, XTM, Y);
+                        Canvas.DrawLine(Pn, TickStart, Y, TickEnd, Y);
                         if (MajorGrid && Y != Scaling.PlotRect.Top && Y != Scaling.PlotRect.Bottom)
                         {
                             Canvas.DrawLine(G, Scaling.PlotRect.Left + 1, Y, Scaling.PlotRect.Right - 1, Y);
@@ -601,26 +601,26 @@ namespace WelvaRio
                         // horizontal axis labels them.
                         if (Axis.Units == CUnitType.Time)
                         {
-                            Label = DateTime.FromOADate(Log).ToLongTimeString();
+                            Label = DateTime.FromOADate(TickValue).ToLongTimeString();
                         }
                         else if (Axis.Units == CUnitType.Date)
                         {
-                            Label = DateTime.FromOADate(Log).ToShortDateString();
+                            Label = DateTime.FromOADate(TickValue).ToShortDateString();
                         }
                         else
                         {
-                            Label = Log.ToString();
+                            Label = TickValue.ToString();
                         }
                         S = Canvas.MeasureString(Label, Ft);
                         if (Direction > 0)
                         {
                             P.Y = Y + Convert.ToInt32(S.Width / 2);
-                            P.X = XTM + Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd + Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
                         else
                         {
                             P.Y = Y - Convert.ToInt32(S.Width / 2);
-                            P.X = XTM - Convert.ToInt32(5 * Scaling.ScalingFactor);
+                            P.X = TickEnd - Convert.ToInt32(5 * Scaling.ScalingFactor);
                         }
 
                         Canvas.TranslateTransform(P.X, P.Y);
@@ -635,11 +635,11 @@ namespace WelvaRio
 
                     if (Axis.Origin < Axis.Extent)
                     {
-                        Log += Axis.Inc;
+                        TickValue += Axis.Inc;
                     }
                     else
                     {
-                        Log -= Axis.Inc;
+                        TickValue -= Axis.Inc;
                     }
                 }
                 Ft.Dispose();
