@@ -179,12 +179,12 @@ namespace Universal
         
             
             public pod_data(){
-                pod_NumBytes = new int[6];
-                pod_Position = new int[6];
-                pod_Rev = new int[6];
-                pod_ID = new int[6];
-                pod_ref = new int[6];
-                pod_Baseline = new int[6];
+                pod_NumBytes = new int[Constants.MAXPODS];
+                pod_Position = new int[Constants.MAXPODS];
+                pod_Rev = new int[Constants.MAXPODS];
+                pod_ID = new int[Constants.MAXPODS];
+                pod_ref = new int[Constants.MAXPODS];
+                pod_Baseline = new int[Constants.MAXPODS];
                 }
             }
         
@@ -673,7 +673,7 @@ namespace Universal
         public byte GetPodBaseline(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_BASE_VALUES + (Pod * 6);
+            byteLoc += POD_BASE_VALUES + (Pod * POD_HDR_SIZE);
 
             byte functionVar = BaseData[byteLoc];
             if (functionVar == 0x7F) //COX_INVALID_DATA
@@ -718,7 +718,7 @@ namespace Universal
         public byte GetPodID(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_ID_VALUES + (Pod * 6);
+            byteLoc += POD_ID_VALUES + (Pod * POD_HDR_SIZE);
 
             byte functionVar = BaseData[byteLoc];
 
@@ -734,7 +734,7 @@ namespace Universal
         public byte GetPodReference(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_REF_VALUES + (Pod * 6);
+            byteLoc += POD_REF_VALUES + (Pod * POD_HDR_SIZE);
 
             byte functionVar = BaseData[byteLoc];
 
@@ -751,7 +751,7 @@ namespace Universal
         {
 
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_NUM_OFFSET + (Pod * 6);
+            byteLoc += POD_NUM_OFFSET + (Pod * POD_HDR_SIZE);
 
             byte functionVar = BaseData[byteLoc];
 
