@@ -427,8 +427,8 @@ namespace Universal
 
                             if ((m_header_size[m_header_size.Count - 1] + len) != Data.Count)
                             {
-                                Data[i + HDR_TYPE_OFFSET] = 0x20; //COX_DATA_END;
-                                m_headerType[m_headerType.Count - 1] = 0x20; //COX_DATA_END;
+                                Data[i + HDR_TYPE_OFFSET] = Constants.CHECKSUM_ERROR; //COX_DATA_END;
+                                m_headerType[m_headerType.Count - 1] = Constants.CHECKSUM_ERROR; //COX_DATA_END;
                             }
                         }
 
