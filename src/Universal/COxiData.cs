@@ -246,8 +246,7 @@ namespace Universal
             {
                 throw new Exception("Oximeter clock not set.");
             }
-            DateTime Temp = new DateTime(2000 + Data[MonthOffset + 2], Data[MonthOffset], Data[MonthOffset + 1], Data[MonthOffset + 5], Data[MonthOffset + 3], Data[MonthOffset + 4]);
-            return Temp;
+            return new DateTime(2000 + Data[MonthOffset + 2], Data[MonthOffset], Data[MonthOffset + 1], Data[MonthOffset + 5], Data[MonthOffset + 3], Data[MonthOffset + 4]);
         }
 
         /// <summary>
@@ -258,8 +257,7 @@ namespace Universal
         /// <returns>True if endmarker, False if not</returns>
         private bool IsEndMarker(List<byte> Data, int MonthOffset)
         {
-            int value = Data[MonthOffset] + Data[(MonthOffset + 1)] + Data[(MonthOffset + 2)] + Data[(MonthOffset + 3)] + Data[(MonthOffset + 4)] + Data[(MonthOffset + 5)];
-            return value == 0;
+            return Data[MonthOffset] + Data[(MonthOffset + 1)] + Data[(MonthOffset + 2)] + Data[(MonthOffset + 3)] + Data[(MonthOffset + 4)] + Data[(MonthOffset + 5)] == 0;
 
         }
 
@@ -675,10 +673,10 @@ namespace Universal
             int byteLoc = m_StartIndices[SegmentIndex];
             byteLoc += POD_BASE_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-            if (functionVar == 0x7F) //COX_INVALID_DATA
-                functionVar = 0;
-            return functionVar;
+            byte baseline = BaseData[byteLoc];
+            if (baseline == 0x7F) //COX_INVALID_DATA
+                baseline = 0;
+            return baseline;
         }
 
         /// <summary>
@@ -720,9 +718,7 @@ namespace Universal
             int byteLoc = m_StartIndices[SegmentIndex];
             byteLoc += POD_ID_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
 
         /// <summary>
@@ -736,9 +732,7 @@ namespace Universal
             int byteLoc = m_StartIndices[SegmentIndex];
             byteLoc += POD_REF_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
 
         /// <summary>
@@ -753,9 +747,7 @@ namespace Universal
             int byteLoc = m_StartIndices[SegmentIndex];
             byteLoc += POD_NUM_OFFSET + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
         #endregion
 
