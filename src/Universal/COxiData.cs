@@ -275,7 +275,7 @@ namespace Universal
             {
                 if (Data[i] == 0xFC && Data[i + 1] == 0xFE)
                 {
-                    DateTime Temp;
+                    DateTime segmentTime;
 
                     try
                     {
@@ -311,30 +311,30 @@ namespace Universal
                     //get start time for the segment (14,15,16,17,18,19)
                     try
                     {
-                        Temp = GetDateTime(Data, i + START_OFFSET);
+                        segmentTime = GetDateTime(Data, i + START_OFFSET);
                         m_InvalidStartTime.Add(false);
                     }
                     catch
                     {
-                        Temp = DateTime.Now;
+                        segmentTime = DateTime.Now;
                         m_InvalidStartTime.Add(true);
                     }
                     
 
-                    m_StartTimes.Add(Temp.ToOADate());
+                    m_StartTimes.Add(segmentTime.ToOADate());
                     
                     try
                     {
-                        Temp = GetDateTime(Data, i + STOP_OFFSET);
+                        segmentTime = GetDateTime(Data, i + STOP_OFFSET);
                         m_InvalidStopTime.Add(false);
                     }
                     catch
                     {
-                        Temp = DateTime.Now;
+                        segmentTime = DateTime.Now;
                         m_InvalidStopTime.Add(true);
                     }
                     
-                    m_StopTimes.Add(Temp.ToOADate());
+                    m_StopTimes.Add(segmentTime.ToOADate());
                                        
                     int tempchl = 0;
 
