@@ -380,7 +380,7 @@ namespace Universal
                             m_NameSize.Add(Data[i + hndr]);
                             m_NameNum.Add(Data[i + hndr + 1]);
 
-                            if ((m_NameSize[m_NameSize.Count - 1] > NUM_POD_OFFSET) || (m_NameNum[m_NameNum.Count - 1] > 7))
+                            if ((m_NameSize[m_NameSize.Count - 1] > 20) || (m_NameNum[m_NameNum.Count - 1] > 7))
                             {
                                 m_NameNum[m_NameNum.Count - 1] = 0;
                                 m_NameSize[m_NameSize.Count - 1] = 0;
