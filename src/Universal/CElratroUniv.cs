@@ -145,7 +145,7 @@ namespace Universal
             List<byte> Line = new List<byte>();
             bool endFound = false;
             byte serByte = 0;
-            byte temp = 0;
+            byte prevByte = 0;
             int zeroCount = 0;
             UInt16 testSum;
 
@@ -224,9 +224,9 @@ namespace Universal
                     }
 
                     //Set End found if FE follows FC on serial port.  For new packet termination logic.
-                    endFound = (serByte == 0xFE) && (temp == 0xFC);
+                    endFound = (serByte == 0xFE) && (prevByte == 0xFC);
                                         
-                    temp = serByte;
+                    prevByte = serByte;
                    
                     System.Threading.Thread.Sleep(0);
                 }
@@ -360,8 +360,8 @@ namespace Universal
             }
 
             int starti = 14;
-            DateTime temp = new DateTime(2000 + Data[starti + 2], Data[starti], Data[starti + 1], Data[starti + 5], Data[starti + 3], Data[starti + 4]);
-            m_Data.UpdateLastStartDate(temp.ToOADate());
+            DateTime startTime = new DateTime(2000 + Data[starti + 2], Data[starti], Data[starti + 1], Data[starti + 5], Data[starti + 3], Data[starti + 4]);
+            m_Data.UpdateLastStartDate(startTime.ToOADate());
 
             m_Data.Add2Data(tmpdata);
 
