@@ -207,7 +207,7 @@ namespace Universal
                         {
                             //If NOT Set the device data to 0x20 (end of data marker) so the logic flow does not process the packet
                             //As the packet is corrupt.
-                            Line[21] = 0x20; //COX_DATA_END
+                            Line[21] = Constants.CHECKSUM_ERROR; //COX_DATA_END
                         }
                        
                         //Process current scrambled packet
@@ -295,9 +295,9 @@ namespace Universal
         private void BuildData(List<byte> Data)
         {
             int lastSegLoc = m_Data.SegmentCount - 1; //SegmentCount is the first indication that I start
-            int[] temppodnums = new int[6];
-            int[] tmpDevNums = new int[6];
-            bool[] pf = new bool[6];
+            int[] temppodnums = new int[Constants.MAXPODS];
+            int[] tmpDevNums = new int[Constants.MAXPODS];
+            bool[] pf = new bool[Constants.MAXPODS];
             List<byte> tmpdata = new List<byte>();
 
 
@@ -305,7 +305,7 @@ namespace Universal
             
             int indx;
 
-            for (indx = 0; indx < 6; indx++)
+            for (indx = 0; indx < Constants.MAXPODS; indx++)
             {
                 temppodnums[indx] = tmpDevNums[indx] = 0;
                 pf[indx] = false;
