@@ -297,7 +297,7 @@ namespace Universal
             int lastSegLoc = m_Data.SegmentCount - 1; //SegmentCount is the first indication that I start
             int[] temppodnums = new int[Constants.MAXPODS];
             int[] tmpDevNums = new int[Constants.MAXPODS];
-            bool[] pf = new bool[Constants.MAXPODS];
+            bool[] podFound = new bool[Constants.MAXPODS];
             List<byte> tmpdata = new List<byte>();
 
 
@@ -308,7 +308,7 @@ namespace Universal
             for (indx = 0; indx < Constants.MAXPODS; indx++)
             {
                 temppodnums[indx] = tmpDevNums[indx] = 0;
-                pf[indx] = false;
+                podFound[indx] = false;
             }
 
             int i;
@@ -331,7 +331,7 @@ namespace Universal
                 {
                     if (tmpDevNums[indx] == temppodnums[i])
                     {
-                        pf[indx] = true;
+                        podFound[indx] = true;
                     }
                 }
             }
@@ -340,12 +340,12 @@ namespace Universal
             i = Data[3];
 
             // Ends when no pod of the last segment is in this packet, as no pass then takes a byte.
-            while (i + 1 < Data.Count && Array.IndexOf(pf, true) >= 0)
+            while (i + 1 < Data.Count && Array.IndexOf(podFound, true) >= 0)
             {
                 for (indx = 0; indx < numSegPods; indx++)
                 {
 
-                    if (pf[indx] == true && i + 1 < Data.Count)
+                    if (podFound[indx] == true && i + 1 < Data.Count)
                     {
                         tmpdata.Add(Data[i]);
                         tmpdata.Add(Data[i + 1]);
