@@ -73,7 +73,7 @@ namespace Universal
             COxiData oSourceData = m_OximeterDump as COxiData;
 
             // Only the focused recording's header is checked for a checksum error.
-            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == Constants.CHECKSUM_ERROR)
             {
                 this.buttonGenerateCase.Enabled = false;
             }
@@ -274,7 +274,7 @@ namespace Universal
                         // Recordings with header type 0x20 stay in the list, but show a checksum
                         // error text in place of their dates. m_ListedSegments keeps each row's
                         // segment, since recordings of no samples are left out.
-                        if (oSourceData.GetHeaderType(oilCount) == 0x20)
+                        if (oSourceData.GetHeaderType(oilCount) == Constants.CHECKSUM_ERROR)
                         {
                             sAdd = "*** Checksum Error ***";
                         }
@@ -603,7 +603,7 @@ namespace Universal
 
             COxiData oSourceData = m_OximeterDump as COxiData;
 
-            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == Constants.CHECKSUM_ERROR)
             {
                 return;
             }
