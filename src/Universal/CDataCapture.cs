@@ -372,7 +372,7 @@ namespace Universal
                                 {
                                     iRef = 0;
                                 }
-                                if (Case.GetPodID(iPod) == 2)
+                                if (Case.GetPodID(iPod) == Constants.SpO2_DATA)
                                 {
                                     iRef = Options.GetDesatVal();
                                 }
@@ -435,7 +435,7 @@ namespace Universal
                             if (iEventCode < Data.GetSegmentChannelCount(Segment))
                             {
                                 iRef = Data.GetSegmentData(Segment,iEventCode,iData);
-                                if (Case.GetPodID(iFromChannel) == 2)
+                                if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
                                 {
                                     // For pod ID 2, raw values above 250 become 511. Raw values
                                     // from 201 to 250 are stretched to 202–300, so 225 becomes
@@ -450,7 +450,7 @@ namespace Universal
                                     }
                                 }
                             }
-                            else if (Case.GetPodID(iFromChannel) == 2)
+                            else if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
                             {
                                 // An absent pod gets 511 for pod ID 2 and 255 for any other pod.
                                 // The 255 is then scaled along with real values.
@@ -462,7 +462,7 @@ namespace Universal
                             }
                             // Pod ID 2 values are stored unscaled. Every other pod is multiplied
                             // by HBI_SCALING.
-                            if (Case.GetPodID(iFromChannel) == 2)
+                            if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
                             {
                                 iScalePercent = 1.0;
                             }
@@ -665,7 +665,7 @@ namespace Universal
                     case 17:
                         // Pod ID 1 gives rSO2 and HbI in g/dL (0–5). Any other ID gives SpO2 and
                         // pulse in bpm (0–300).
-                        if (oNew.GetPodID((iCount/3))==1)
+                        if (oNew.GetPodID((iCount/3))==Constants.rSO2_DATA)
                         {
                              oTemp.Name = "rSO2";
                         }
@@ -686,7 +686,7 @@ namespace Universal
                         oTemp.Name = "HbI";
                         oTemp.Units = CUnitType.g_dL;
                         oTemp.MinValid = 0;
-                        if (oNew.GetPodID((iCount/3)-1)==1)
+                        if (oNew.GetPodID((iCount/3)-1)==Constants.rSO2_DATA)
                         {
                             oTemp.MaxValid = 5;
                         }
