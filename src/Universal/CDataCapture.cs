@@ -325,9 +325,9 @@ namespace Universal
             int iData;
             int iChannel;
             int iPod;
-            int iRef;
-            int iSegment;
-            int iEventCode;
+            int iValue;
+            int iRow;
+            int iSourceChannel;
 
             double dTime = Data.GetSegmentStopDate(Segment);
             double dTimePerPoint = Data.GetSegmentTimePerPoint(Segment);
@@ -344,12 +344,12 @@ namespace Universal
                 // SortedInsert keeps the time series ordered and returns the row index. Every
                 // other channel inserts its value at that same row, so the time series must be
                 // inserted first on each pass.
-                iSegment = Case.GetDataSeries(0).SortedInsert(dTime);
+                iRow = Case.GetDataSeries(0).SortedInsert(dTime);
                 bool bAddedMarker = false;
                 for (iChannel = 1; iChannel < Case.DataSeriesCount; iChannel++)
                 {
-                    int iFromChannel;
-                    double iScalePercent;
+                    int iChannelPod;
+                    double dScale;
                     switch (iChannel)
                     {
                         case 1:
@@ -365,25 +365,25 @@ namespace Universal
                             iPod = iChannel / 3;
                             if (iPod < Data.GetSegmentChannelCount(Segment) / 2)
                             {
-                                iRef = Data.GetPodReference(Segment,iPod);
+                                iValue = Data.GetPodReference(Segment,iPod);
                                 // A stored reference of 127 is read as 0. For pod ID 2 the
                                 // reference comes from the desat option instead of the device.
-                                if (iRef == 127)
+                                if (iValue == 127)
                                 {
-                                    iRef = 0;
+                                    iValue = 0;
                                 }
                                 if (Case.GetPodID(iPod) == Constants.SpO2_DATA)
                                 {
-                                    iRef = Options.GetDesatVal();
+                                    iValue = Options.GetDesatVal();
                                 }
                             }
                             else
                             {
                                 // A pod that is absent from this segment gets 255, which is
                                 // outside the 0–100 valid range of Ref series.
-                                iRef = 255;
+                                iValue = 255;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue,iRow);
                             break;
                         case 2:
                         case 5:
@@ -396,11 +396,11 @@ namespace Universal
                             int iPercentChannel = (iChannel/3)*2;
                             if (iPercentChannel < Data.GetSegmentChannelCount(Segment))
                             {
-                                iRef = Data.GetSegmentData(Segment,iPercentChannel,iData);
+                                iValue = Data.GetSegmentData(Segment,iPercentChannel,iData);
                                 // A value above 0x7F carries an event flag in its top bit. Only
                                 // one marker is added per sample time, even when several pods are
                                 // flagged. The flag is then stripped, so 0x85 is stored as 5.
-                                if (iRef > 0x7F)
+                                if (iValue > 0x7F)
                                 {
                                     if(!bAddedMarker)
                                     {
@@ -410,16 +410,16 @@ namespace Universal
                                         Case.AddMarker(cMark);
                                         bAddedMarker = true;
                                     }
-                                    iRef -= 0x80;
+                                    iValue -= 0x80;
                                 }
                             }
                             else
                             {
                                 // An absent pod gets 127 here, which is above the 0–100 valid
                                 // range of percent series.
-                                iRef = 127;
+                                iValue = 127;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue,iRow);
 
                             break;
                         case 3:
@@ -430,47 +430,47 @@ namespace Universal
                         case 18:
                             // Source HbI/pulse channels are the odd ones: case channels 3, 6, 9
                             // read source channels 1, 3, 5 and belong to pods 0, 1, 2.
-                            iEventCode = (iChannel/3)*2-1;
-                            iFromChannel = (iChannel/3)-1;
-                            if (iEventCode < Data.GetSegmentChannelCount(Segment))
+                            iSourceChannel = (iChannel/3)*2-1;
+                            iChannelPod = (iChannel/3)-1;
+                            if (iSourceChannel < Data.GetSegmentChannelCount(Segment))
                             {
-                                iRef = Data.GetSegmentData(Segment,iEventCode,iData);
-                                if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
+                                iValue = Data.GetSegmentData(Segment,iSourceChannel,iData);
+                                if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                                 {
                                     // For pod ID 2, raw values above 250 become 511. Raw values
                                     // from 201 to 250 are stretched to 202–300, so 225 becomes
                                     // 250. Values up to 200 are kept as they are.
-                                    if (iRef > 250)
+                                    if (iValue > 250)
                                     {
-                                        iRef = 511;
+                                        iValue = 511;
                                     }
-                                    else if (iRef > 200 && iRef < 251)
+                                    else if (iValue > 200 && iValue < 251)
                                     {
-                                        iRef = 200 + (iRef - 200) * 2;
+                                        iValue = 200 + (iValue - 200) * 2;
                                     }
                                 }
                             }
-                            else if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
+                            else if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                             {
                                 // An absent pod gets 511 for pod ID 2 and 255 for any other pod.
                                 // The 255 is then scaled along with real values.
-                                iRef = 511;
+                                iValue = 511;
                             }
                             else
                             {
-                                iRef = 255;
+                                iValue = 255;
                             }
                             // Pod ID 2 values are stored unscaled. Every other pod is multiplied
                             // by HBI_SCALING.
-                            if (Case.GetPodID(iFromChannel) == Constants.SpO2_DATA)
+                            if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                             {
-                                iScalePercent = 1.0;
+                                dScale = 1.0;
                             }
                             else
                             {
-                                iScalePercent = HBI_SCALING;
+                                dScale = HBI_SCALING;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef*iScalePercent,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue*dScale,iRow);
                             break;
                     }
                 }
@@ -480,10 +480,10 @@ namespace Universal
             // second (1/86400 day) after the last sample, where a row of -1.0 in every channel is
             // added to close the segment.
             dTime += 1.0/(24.0*3600.0)-dTimePerPoint;
-            iSegment = Case.GetDataSeries(0).SortedInsert(dTime);
+            iRow = Case.GetDataSeries(0).SortedInsert(dTime);
             for (iChannel = 0; iChannel < Case.DataSeriesCount-1; iChannel++)
             {
-                Case.GetDataSeries(iChannel+1).Insert(-1.0,iSegment);
+                Case.GetDataSeries(iChannel+1).Insert(-1.0,iRow);
             }
         }
 
