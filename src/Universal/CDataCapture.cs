@@ -259,27 +259,26 @@ namespace Universal
             listRecordings.Items.Clear();
             m_ListedSegments.Clear();
             recordCount.Text = "0 " + Universal.Properties.Resources.RecordsString;
-            for (int oilCount = 0; oilCount < oSourceData.SegmentCount; oilCount++)
+            for (int iSegment = 0; iSegment < oSourceData.SegmentCount; iSegment++)
             {
                 try 
                 {
-                    if (oSourceData.GetSegmentPointCount(oilCount)>0)
+                    if (oSourceData.GetSegmentPointCount(iSegment)>0)
                     {        
                         DateTime oTemp;
-                        double dTime = oSourceData.GetSegmentStartDate(oilCount);
-                        oTemp = DateTime.FromOADate(dTime);
+                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStartDate(iSegment));
                         string sAdd = oTemp.ToShortDateString()+" "+oTemp.ToLongTimeString();
-                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStopDate(oilCount));
+                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStopDate(iSegment));
                         sAdd += " - " + oTemp.ToShortDateString() + " " + oTemp.ToLongTimeString();
                         // Recordings with header type 0x20 stay in the list, but show a checksum
                         // error text in place of their dates. m_ListedSegments keeps each row's
                         // segment, since recordings of no samples are left out.
-                        if (oSourceData.GetHeaderType(oilCount) == Constants.CHECKSUM_ERROR)
+                        if (oSourceData.GetHeaderType(iSegment) == Constants.CHECKSUM_ERROR)
                         {
                             sAdd = "*** Checksum Error ***";
                         }
                         listRecordings.Items.Add(sAdd);
-                        m_ListedSegments.Add(oilCount);
+                        m_ListedSegments.Add(iSegment);
                         recordCount.Text = listRecordings.Items.Count + " " + Universal.Properties.Resources.RecordsString;
                     }
                 }
@@ -287,7 +286,7 @@ namespace Universal
                 {
                     // Jumps the counter to the end, so the first failing segment stops the
                     // listing.
-                    oilCount = oSourceData.SegmentCount;
+                    iSegment = oSourceData.SegmentCount;
                 }
             }
 
