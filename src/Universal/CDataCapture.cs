@@ -265,11 +265,11 @@ namespace Universal
                 {
                     if (oSourceData.GetSegmentPointCount(iSegment)>0)
                     {        
-                        DateTime oTemp;
-                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStartDate(iSegment));
-                        string sAdd = oTemp.ToShortDateString()+" "+oTemp.ToLongTimeString();
-                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStopDate(iSegment));
-                        sAdd += " - " + oTemp.ToShortDateString() + " " + oTemp.ToLongTimeString();
+                        DateTime oTime;
+                        oTime = DateTime.FromOADate(oSourceData.GetSegmentStartDate(iSegment));
+                        string sAdd = oTime.ToShortDateString()+" "+oTime.ToLongTimeString();
+                        oTime = DateTime.FromOADate(oSourceData.GetSegmentStopDate(iSegment));
+                        sAdd += " - " + oTime.ToShortDateString() + " " + oTime.ToLongTimeString();
                         // Recordings with header type 0x20 stay in the list, but show a checksum
                         // error text in place of their dates. m_ListedSegments keeps each row's
                         // segment, since recordings of no samples are left out.
@@ -637,12 +637,12 @@ namespace Universal
             
             for (iCount = 0; iCount < iMaxChannels + 1; iCount++)
             {
-                CDataSeries oTemp = new CDataSeries();
+                CDataSeries oSeries = new CDataSeries();
                 switch (iCount)
                 {
                     case 0:
-                        oTemp.Name = "Time";
-                        oTemp.Units = CUnitType.Time;
+                        oSeries.Name = "Time";
+                        oSeries.Units = CUnitType.Time;
                         break;
 
                     case 1:
@@ -651,10 +651,10 @@ namespace Universal
                     case 10:
                     case 13:
                     case 16:
-                        oTemp.Name = "Ref";
-                        oTemp.Units = CUnitType.Percent;
-                        oTemp.MinValid = 0;
-                        oTemp.MaxValid = 100;
+                        oSeries.Name = "Ref";
+                        oSeries.Units = CUnitType.Percent;
+                        oSeries.MinValid = 0;
+                        oSeries.MaxValid = 100;
                         break;
                     case 2:
                     case 5:
@@ -666,15 +666,15 @@ namespace Universal
                         // pulse in bpm (0–300).
                         if (oNew.GetPodID((iCount/3))==Constants.rSO2_DATA)
                         {
-                             oTemp.Name = "rSO2";
+                             oSeries.Name = "rSO2";
                         }
                         else
                         {
-                            oTemp.Name = "SpO2";
+                            oSeries.Name = "SpO2";
                         }
-                        oTemp.Units = CUnitType.Percent;
-                        oTemp.MinValid = 0;
-                        oTemp.MaxValid = 100;
+                        oSeries.Units = CUnitType.Percent;
+                        oSeries.MinValid = 0;
+                        oSeries.MaxValid = 100;
                         break;
                     case 3:
                     case 6:
@@ -682,22 +682,22 @@ namespace Universal
                     case 12:
                     case 15:
                     case 18:
-                        oTemp.Name = "HbI";
-                        oTemp.Units = CUnitType.g_dL;
-                        oTemp.MinValid = 0;
+                        oSeries.Name = "HbI";
+                        oSeries.Units = CUnitType.g_dL;
+                        oSeries.MinValid = 0;
                         if (oNew.GetPodID((iCount/3)-1)==Constants.rSO2_DATA)
                         {
-                            oTemp.MaxValid = 5;
+                            oSeries.MaxValid = 5;
                         }
                         else
                         {
-                            oTemp.Units = CUnitType.bpm;
-                            oTemp.MaxValid = 300;
-                            oTemp.Name = "Pulse";
+                            oSeries.Units = CUnitType.bpm;
+                            oSeries.MaxValid = 300;
+                            oSeries.Name = "Pulse";
                         }
                         break;
                 }
-                oNew.AddDataSeries(oTemp);
+                oNew.AddDataSeries(oSeries);
             }
 
             for (iCount = 0; iCount < listRecordings.SelectedIndices.Count; iCount++)
