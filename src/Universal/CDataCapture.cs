@@ -625,14 +625,14 @@ namespace Universal
             oNew.NumberOfPods = oSourceData.GetNumPods(m_ListedSegments[listRecordings.SelectedIndex]);
 
             oNew.DeviceName = oSourceData.GetDevName(m_ListedSegments[listRecordings.SelectedIndex]);
-            int iLength;
+            int iPodIndex;
 
-            for (iLength = 0; iLength < oNew.NumberOfPods; ++iLength)
+            for (iPodIndex = 0; iPodIndex < oNew.NumberOfPods; ++iPodIndex)
             {
-                oNew.SetPodID(iLength, oSourceData.GetPodID(m_ListedSegments[listRecordings.SelectedIndex], iLength));
-                oNew.SetPodLoc(iLength, oSourceData.GetPodName(m_ListedSegments[listRecordings.SelectedIndex], iLength + 1));
-                oNew.SetPodNum(iLength, oSourceData.GetPodNum(m_ListedSegments[listRecordings.SelectedIndex], iLength));
-                oNew.SetRefLevel(iLength, oSourceData.GetPodReference(m_ListedSegments[listRecordings.SelectedIndex], iLength));
+                oNew.SetPodID(iPodIndex, oSourceData.GetPodID(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
+                oNew.SetPodLoc(iPodIndex, oSourceData.GetPodName(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex + 1));
+                oNew.SetPodNum(iPodIndex, oSourceData.GetPodNum(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
+                oNew.SetRefLevel(iPodIndex, oSourceData.GetPodReference(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
             }
             
             for (iCount = 0; iCount < iMaxChannels + 1; iCount++)
