@@ -91,21 +91,21 @@ namespace Universal
             m_IgnoreComboEvents = true;
 
             int iCount;
-            string sString;
+            string sPortName;
             string[] arrNames = SerialPort.GetPortNames();
             comboCOMPorts.Items.Clear();
             for (iCount = 0; iCount < arrNames.Length; iCount++)
             {
-                sString = arrNames[iCount];
+                sPortName = arrNames[iCount];
                 // Trailing non-digit characters are trimmed from each port name. A name containing
                 // no digit ends up empty and is left out.
-                while(sString.Length > 0 && !Char.IsDigit(sString[sString.Length-1]))
+                while(sPortName.Length > 0 && !Char.IsDigit(sPortName[sPortName.Length-1]))
                 {
-                    sString = sString.Remove(sString.Length-1);
+                    sPortName = sPortName.Remove(sPortName.Length-1);
                 }
-                if (sString.Length > 0)
+                if (sPortName.Length > 0)
                 {
-                    comboCOMPorts.Items.Add(sString);
+                    comboCOMPorts.Items.Add(sPortName);
                 }            
             }
 
@@ -155,7 +155,7 @@ namespace Universal
             {
                 int iCount = cFile.ReadInt32();
                 listPatients.Items.Clear();
-                for (int iPoint = 0; iPoint < iCount; iPoint++)
+                for (int iPatient = 0; iPatient < iCount; iPatient++)
                 {
                     CPatientInfo cPatient = new CPatientInfo();
                     cPatient.Read(cFile);
