@@ -786,7 +786,7 @@ namespace Universal
             if (cForm.ShowDialog() == DialogResult.OK)
             {
                 SavePatientFile();
-                listPatients.Items[listPatients.SelectedIndex] = (string)m_Patients[listPatients.SelectedIndex].Name;
+                listPatients.Items[listPatients.SelectedIndex] = m_Patients[listPatients.SelectedIndex].Name;
             }
         }
 
