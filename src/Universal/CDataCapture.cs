@@ -73,7 +73,7 @@ namespace Universal
             COxiData oSourceData = m_OximeterDump as COxiData;
 
             // Only the focused recording's header is checked for a checksum error.
-            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == Constants.CHECKSUM_ERROR)
             {
                 this.buttonGenerateCase.Enabled = false;
             }
@@ -91,21 +91,21 @@ namespace Universal
             m_IgnoreComboEvents = true;
 
             int iCount;
-            string sString;
+            string sPortName;
             string[] arrNames = SerialPort.GetPortNames();
             comboCOMPorts.Items.Clear();
             for (iCount = 0; iCount < arrNames.Length; iCount++)
             {
-                sString = arrNames[iCount];
+                sPortName = arrNames[iCount];
                 // Trailing non-digit characters are trimmed from each port name. A name containing
                 // no digit ends up empty and is left out.
-                while(sString.Length > 0 && !Char.IsDigit(sString[sString.Length-1]))
+                while(sPortName.Length > 0 && !Char.IsDigit(sPortName[sPortName.Length-1]))
                 {
-                    sString = sString.Remove(sString.Length-1);
+                    sPortName = sPortName.Remove(sPortName.Length-1);
                 }
-                if (sString.Length > 0)
+                if (sPortName.Length > 0)
                 {
-                    comboCOMPorts.Items.Add(sString);
+                    comboCOMPorts.Items.Add(sPortName);
                 }            
             }
 
@@ -155,7 +155,7 @@ namespace Universal
             {
                 int iCount = cFile.ReadInt32();
                 listPatients.Items.Clear();
-                for (int iPoint = 0; iPoint < iCount; iPoint++)
+                for (int iPatient = 0; iPatient < iCount; iPatient++)
                 {
                     CPatientInfo cPatient = new CPatientInfo();
                     cPatient.Read(cFile);
@@ -259,27 +259,26 @@ namespace Universal
             listRecordings.Items.Clear();
             m_ListedSegments.Clear();
             recordCount.Text = "0 " + Universal.Properties.Resources.RecordsString;
-            for (int oilCount = 0; oilCount < oSourceData.SegmentCount; oilCount++)
+            for (int iSegment = 0; iSegment < oSourceData.SegmentCount; iSegment++)
             {
                 try 
                 {
-                    if (oSourceData.GetSegmentPointCount(oilCount)>0)
+                    if (oSourceData.GetSegmentPointCount(iSegment)>0)
                     {        
-                        DateTime oTemp;
-                        double dTime = oSourceData.GetSegmentStartDate(oilCount);
-                        oTemp = DateTime.FromOADate(dTime);
-                        string sAdd = oTemp.ToShortDateString()+" "+oTemp.ToLongTimeString();
-                        oTemp = DateTime.FromOADate(oSourceData.GetSegmentStopDate(oilCount));
-                        sAdd += " - " + oTemp.ToShortDateString() + " " + oTemp.ToLongTimeString();
+                        DateTime oTime;
+                        oTime = DateTime.FromOADate(oSourceData.GetSegmentStartDate(iSegment));
+                        string sAdd = oTime.ToShortDateString()+" "+oTime.ToLongTimeString();
+                        oTime = DateTime.FromOADate(oSourceData.GetSegmentStopDate(iSegment));
+                        sAdd += " - " + oTime.ToShortDateString() + " " + oTime.ToLongTimeString();
                         // Recordings with header type 0x20 stay in the list, but show a checksum
                         // error text in place of their dates. m_ListedSegments keeps each row's
                         // segment, since recordings of no samples are left out.
-                        if (oSourceData.GetHeaderType(oilCount) == 0x20)
+                        if (oSourceData.GetHeaderType(iSegment) == Constants.CHECKSUM_ERROR)
                         {
                             sAdd = "*** Checksum Error ***";
                         }
                         listRecordings.Items.Add(sAdd);
-                        m_ListedSegments.Add(oilCount);
+                        m_ListedSegments.Add(iSegment);
                         recordCount.Text = listRecordings.Items.Count + " " + Universal.Properties.Resources.RecordsString;
                     }
                 }
@@ -287,7 +286,7 @@ namespace Universal
                 {
                     // Jumps the counter to the end, so the first failing segment stops the
                     // listing.
-                    oilCount = oSourceData.SegmentCount;
+                    iSegment = oSourceData.SegmentCount;
                 }
             }
 
@@ -325,9 +324,9 @@ namespace Universal
             int iData;
             int iChannel;
             int iPod;
-            int iRef;
-            int iSegment;
-            int iEventCode;
+            int iValue;
+            int iRow;
+            int iSourceChannel;
 
             double dTime = Data.GetSegmentStopDate(Segment);
             double dTimePerPoint = Data.GetSegmentTimePerPoint(Segment);
@@ -344,12 +343,12 @@ namespace Universal
                 // SortedInsert keeps the time series ordered and returns the row index. Every
                 // other channel inserts its value at that same row, so the time series must be
                 // inserted first on each pass.
-                iSegment = Case.GetDataSeries(0).SortedInsert(dTime);
+                iRow = Case.GetDataSeries(0).SortedInsert(dTime);
                 bool bAddedMarker = false;
                 for (iChannel = 1; iChannel < Case.DataSeriesCount; iChannel++)
                 {
-                    int iFromChannel;
-                    double iScalePercent;
+                    int iChannelPod;
+                    double dScale;
                     switch (iChannel)
                     {
                         case 1:
@@ -365,25 +364,25 @@ namespace Universal
                             iPod = iChannel / 3;
                             if (iPod < Data.GetSegmentChannelCount(Segment) / 2)
                             {
-                                iRef = Data.GetPodReference(Segment,iPod);
+                                iValue = Data.GetPodReference(Segment,iPod);
                                 // A stored reference of 127 is read as 0. For pod ID 2 the
                                 // reference comes from the desat option instead of the device.
-                                if (iRef == 127)
+                                if (iValue == 127)
                                 {
-                                    iRef = 0;
+                                    iValue = 0;
                                 }
-                                if (Case.GetPodID(iPod) == 2)
+                                if (Case.GetPodID(iPod) == Constants.SpO2_DATA)
                                 {
-                                    iRef = Options.GetDesatVal();
+                                    iValue = Options.GetDesatVal();
                                 }
                             }
                             else
                             {
                                 // A pod that is absent from this segment gets 255, which is
                                 // outside the 0–100 valid range of Ref series.
-                                iRef = 255;
+                                iValue = 255;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue,iRow);
                             break;
                         case 2:
                         case 5:
@@ -396,11 +395,11 @@ namespace Universal
                             int iPercentChannel = (iChannel/3)*2;
                             if (iPercentChannel < Data.GetSegmentChannelCount(Segment))
                             {
-                                iRef = Data.GetSegmentData(Segment,iPercentChannel,iData);
+                                iValue = Data.GetSegmentData(Segment,iPercentChannel,iData);
                                 // A value above 0x7F carries an event flag in its top bit. Only
                                 // one marker is added per sample time, even when several pods are
                                 // flagged. The flag is then stripped, so 0x85 is stored as 5.
-                                if (iRef > 0x7F)
+                                if (iValue > 0x7F)
                                 {
                                     if(!bAddedMarker)
                                     {
@@ -410,16 +409,16 @@ namespace Universal
                                         Case.AddMarker(cMark);
                                         bAddedMarker = true;
                                     }
-                                    iRef -= 0x80;
+                                    iValue -= 0x80;
                                 }
                             }
                             else
                             {
                                 // An absent pod gets 127 here, which is above the 0–100 valid
                                 // range of percent series.
-                                iRef = 127;
+                                iValue = 127;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue,iRow);
 
                             break;
                         case 3:
@@ -430,47 +429,47 @@ namespace Universal
                         case 18:
                             // Source HbI/pulse channels are the odd ones: case channels 3, 6, 9
                             // read source channels 1, 3, 5 and belong to pods 0, 1, 2.
-                            iEventCode = (iChannel/3)*2-1;
-                            iFromChannel = (iChannel/3)-1;
-                            if (iEventCode < Data.GetSegmentChannelCount(Segment))
+                            iSourceChannel = (iChannel/3)*2-1;
+                            iChannelPod = (iChannel/3)-1;
+                            if (iSourceChannel < Data.GetSegmentChannelCount(Segment))
                             {
-                                iRef = Data.GetSegmentData(Segment,iEventCode,iData);
-                                if (Case.GetPodID(iFromChannel) == 2)
+                                iValue = Data.GetSegmentData(Segment,iSourceChannel,iData);
+                                if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                                 {
                                     // For pod ID 2, raw values above 250 become 511. Raw values
                                     // from 201 to 250 are stretched to 202–300, so 225 becomes
                                     // 250. Values up to 200 are kept as they are.
-                                    if (iRef > 250)
+                                    if (iValue > 250)
                                     {
-                                        iRef = 511;
+                                        iValue = 511;
                                     }
-                                    else if (iRef > 200 && iRef < 251)
+                                    else if (iValue > 200 && iValue < 251)
                                     {
-                                        iRef = 200 + (iRef - 200) * 2;
+                                        iValue = 200 + (iValue - 200) * 2;
                                     }
                                 }
                             }
-                            else if (Case.GetPodID(iFromChannel) == 2)
+                            else if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                             {
                                 // An absent pod gets 511 for pod ID 2 and 255 for any other pod.
                                 // The 255 is then scaled along with real values.
-                                iRef = 511;
+                                iValue = 511;
                             }
                             else
                             {
-                                iRef = 255;
+                                iValue = 255;
                             }
                             // Pod ID 2 values are stored unscaled. Every other pod is multiplied
                             // by HBI_SCALING.
-                            if (Case.GetPodID(iFromChannel) == 2)
+                            if (Case.GetPodID(iChannelPod) == Constants.SpO2_DATA)
                             {
-                                iScalePercent = 1.0;
+                                dScale = 1.0;
                             }
                             else
                             {
-                                iScalePercent = HBI_SCALING;
+                                dScale = HBI_SCALING;
                             }
-                            Case.GetDataSeries(iChannel).Insert((double)iRef*iScalePercent,iSegment);
+                            Case.GetDataSeries(iChannel).Insert((double)iValue*dScale,iRow);
                             break;
                     }
                 }
@@ -480,10 +479,10 @@ namespace Universal
             // second (1/86400 day) after the last sample, where a row of -1.0 in every channel is
             // added to close the segment.
             dTime += 1.0/(24.0*3600.0)-dTimePerPoint;
-            iSegment = Case.GetDataSeries(0).SortedInsert(dTime);
+            iRow = Case.GetDataSeries(0).SortedInsert(dTime);
             for (iChannel = 0; iChannel < Case.DataSeriesCount-1; iChannel++)
             {
-                Case.GetDataSeries(iChannel+1).Insert(-1.0,iSegment);
+                Case.GetDataSeries(iChannel+1).Insert(-1.0,iRow);
             }
         }
 
@@ -603,7 +602,7 @@ namespace Universal
 
             COxiData oSourceData = m_OximeterDump as COxiData;
 
-            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == 0x20)
+            if (oSourceData.GetHeaderType(m_ListedSegments[this.listRecordings.SelectedIndex]) == Constants.CHECKSUM_ERROR)
             {
                 return;
             }
@@ -626,24 +625,24 @@ namespace Universal
             oNew.NumberOfPods = oSourceData.GetNumPods(m_ListedSegments[listRecordings.SelectedIndex]);
 
             oNew.DeviceName = oSourceData.GetDevName(m_ListedSegments[listRecordings.SelectedIndex]);
-            int iLength;
+            int iPodIndex;
 
-            for (iLength = 0; iLength < oNew.NumberOfPods; ++iLength)
+            for (iPodIndex = 0; iPodIndex < oNew.NumberOfPods; ++iPodIndex)
             {
-                oNew.SetPodID(iLength, oSourceData.GetPodID(m_ListedSegments[listRecordings.SelectedIndex], iLength));
-                oNew.SetPodLoc(iLength, oSourceData.GetPodName(m_ListedSegments[listRecordings.SelectedIndex], iLength + 1));
-                oNew.SetPodNum(iLength, oSourceData.GetPodNum(m_ListedSegments[listRecordings.SelectedIndex], iLength));
-                oNew.SetRefLevel(iLength, oSourceData.GetPodReference(m_ListedSegments[listRecordings.SelectedIndex], iLength));
+                oNew.SetPodID(iPodIndex, oSourceData.GetPodID(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
+                oNew.SetPodLoc(iPodIndex, oSourceData.GetPodName(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex + 1));
+                oNew.SetPodNum(iPodIndex, oSourceData.GetPodNum(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
+                oNew.SetRefLevel(iPodIndex, oSourceData.GetPodReference(m_ListedSegments[listRecordings.SelectedIndex], iPodIndex));
             }
             
             for (iCount = 0; iCount < iMaxChannels + 1; iCount++)
             {
-                CDataSeries oTemp = new CDataSeries();
+                CDataSeries oSeries = new CDataSeries();
                 switch (iCount)
                 {
                     case 0:
-                        oTemp.Name = "Time";
-                        oTemp.Units = CUnitType.Time;
+                        oSeries.Name = "Time";
+                        oSeries.Units = CUnitType.Time;
                         break;
 
                     case 1:
@@ -652,10 +651,10 @@ namespace Universal
                     case 10:
                     case 13:
                     case 16:
-                        oTemp.Name = "Ref";
-                        oTemp.Units = CUnitType.Percent;
-                        oTemp.MinValid = 0;
-                        oTemp.MaxValid = 100;
+                        oSeries.Name = "Ref";
+                        oSeries.Units = CUnitType.Percent;
+                        oSeries.MinValid = 0;
+                        oSeries.MaxValid = 100;
                         break;
                     case 2:
                     case 5:
@@ -665,17 +664,17 @@ namespace Universal
                     case 17:
                         // Pod ID 1 gives rSO2 and HbI in g/dL (0–5). Any other ID gives SpO2 and
                         // pulse in bpm (0–300).
-                        if (oNew.GetPodID((iCount/3))==1)
+                        if (oNew.GetPodID((iCount/3))==Constants.rSO2_DATA)
                         {
-                             oTemp.Name = "rSO2";
+                             oSeries.Name = "rSO2";
                         }
                         else
                         {
-                            oTemp.Name = "SpO2";
+                            oSeries.Name = "SpO2";
                         }
-                        oTemp.Units = CUnitType.Percent;
-                        oTemp.MinValid = 0;
-                        oTemp.MaxValid = 100;
+                        oSeries.Units = CUnitType.Percent;
+                        oSeries.MinValid = 0;
+                        oSeries.MaxValid = 100;
                         break;
                     case 3:
                     case 6:
@@ -683,22 +682,22 @@ namespace Universal
                     case 12:
                     case 15:
                     case 18:
-                        oTemp.Name = "HbI";
-                        oTemp.Units = CUnitType.g_dL;
-                        oTemp.MinValid = 0;
-                        if (oNew.GetPodID((iCount/3)-1)==1)
+                        oSeries.Name = "HbI";
+                        oSeries.Units = CUnitType.g_dL;
+                        oSeries.MinValid = 0;
+                        if (oNew.GetPodID((iCount/3)-1)==Constants.rSO2_DATA)
                         {
-                            oTemp.MaxValid = 5;
+                            oSeries.MaxValid = 5;
                         }
                         else
                         {
-                            oTemp.Units = CUnitType.bpm;
-                            oTemp.MaxValid = 300;
-                            oTemp.Name = "Pulse";
+                            oSeries.Units = CUnitType.bpm;
+                            oSeries.MaxValid = 300;
+                            oSeries.Name = "Pulse";
                         }
                         break;
                 }
-                oNew.AddDataSeries(oTemp);
+                oNew.AddDataSeries(oSeries);
             }
 
             for (iCount = 0; iCount < listRecordings.SelectedIndices.Count; iCount++)
@@ -787,7 +786,7 @@ namespace Universal
             if (cForm.ShowDialog() == DialogResult.OK)
             {
                 SavePatientFile();
-                listPatients.Items[listPatients.SelectedIndex] = (string)m_Patients[listPatients.SelectedIndex].Name;
+                listPatients.Items[listPatients.SelectedIndex] = m_Patients[listPatients.SelectedIndex].Name;
             }
         }
 

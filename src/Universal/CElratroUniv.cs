@@ -145,7 +145,7 @@ namespace Universal
             List<byte> Line = new List<byte>();
             bool endFound = false;
             byte serByte = 0;
-            byte temp = 0;
+            byte prevByte = 0;
             int zeroCount = 0;
             UInt16 testSum;
 
@@ -207,7 +207,7 @@ namespace Universal
                         {
                             //If NOT Set the device data to 0x20 (end of data marker) so the logic flow does not process the packet
                             //As the packet is corrupt.
-                            Line[21] = 0x20; //COX_DATA_END
+                            Line[21] = Constants.CHECKSUM_ERROR; //COX_DATA_END
                         }
                        
                         //Process current scrambled packet
@@ -224,9 +224,9 @@ namespace Universal
                     }
 
                     //Set End found if FE follows FC on serial port.  For new packet termination logic.
-                    endFound = (serByte == 0xFE) && (temp == 0xFC);
+                    endFound = (serByte == 0xFE) && (prevByte == 0xFC);
                                         
-                    temp = serByte;
+                    prevByte = serByte;
                    
                     System.Threading.Thread.Sleep(0);
                 }
@@ -295,9 +295,9 @@ namespace Universal
         private void BuildData(List<byte> Data)
         {
             int lastSegLoc = m_Data.SegmentCount - 1; //SegmentCount is the first indication that I start
-            int[] temppodnums = new int[6];
-            int[] tmpDevNums = new int[6];
-            bool[] pf = new bool[6];
+            int[] temppodnums = new int[Constants.MAXPODS];
+            int[] tmpDevNums = new int[Constants.MAXPODS];
+            bool[] podFound = new bool[Constants.MAXPODS];
             List<byte> tmpdata = new List<byte>();
 
 
@@ -305,10 +305,10 @@ namespace Universal
             
             int indx;
 
-            for (indx = 0; indx < 6; indx++)
+            for (indx = 0; indx < Constants.MAXPODS; indx++)
             {
                 temppodnums[indx] = tmpDevNums[indx] = 0;
-                pf[indx] = false;
+                podFound[indx] = false;
             }
 
             int i;
@@ -331,7 +331,7 @@ namespace Universal
                 {
                     if (tmpDevNums[indx] == temppodnums[i])
                     {
-                        pf[indx] = true;
+                        podFound[indx] = true;
                     }
                 }
             }
@@ -340,12 +340,12 @@ namespace Universal
             i = Data[3];
 
             // Ends when no pod of the last segment is in this packet, as no pass then takes a byte.
-            while (i + 1 < Data.Count && Array.IndexOf(pf, true) >= 0)
+            while (i + 1 < Data.Count && Array.IndexOf(podFound, true) >= 0)
             {
                 for (indx = 0; indx < numSegPods; indx++)
                 {
 
-                    if (pf[indx] == true && i + 1 < Data.Count)
+                    if (podFound[indx] == true && i + 1 < Data.Count)
                     {
                         tmpdata.Add(Data[i]);
                         tmpdata.Add(Data[i + 1]);
@@ -360,8 +360,8 @@ namespace Universal
             }
 
             int starti = 14;
-            DateTime temp = new DateTime(2000 + Data[starti + 2], Data[starti], Data[starti + 1], Data[starti + 5], Data[starti + 3], Data[starti + 4]);
-            m_Data.UpdateLastStartDate(temp.ToOADate());
+            DateTime startTime = new DateTime(2000 + Data[starti + 2], Data[starti], Data[starti + 1], Data[starti + 5], Data[starti + 3], Data[starti + 4]);
+            m_Data.UpdateLastStartDate(startTime.ToOADate());
 
             m_Data.Add2Data(tmpdata);
 

@@ -179,12 +179,12 @@ namespace Universal
         
             
             public pod_data(){
-                pod_NumBytes = new int[6];
-                pod_Position = new int[6];
-                pod_Rev = new int[6];
-                pod_ID = new int[6];
-                pod_ref = new int[6];
-                pod_Baseline = new int[6];
+                pod_NumBytes = new int[Constants.MAXPODS];
+                pod_Position = new int[Constants.MAXPODS];
+                pod_Rev = new int[Constants.MAXPODS];
+                pod_ID = new int[Constants.MAXPODS];
+                pod_ref = new int[Constants.MAXPODS];
+                pod_Baseline = new int[Constants.MAXPODS];
                 }
             }
         
@@ -246,8 +246,7 @@ namespace Universal
             {
                 throw new Exception("Oximeter clock not set.");
             }
-            DateTime Temp = new DateTime(2000 + Data[MonthOffset + 2], Data[MonthOffset], Data[MonthOffset + 1], Data[MonthOffset + 5], Data[MonthOffset + 3], Data[MonthOffset + 4]);
-            return Temp;
+            return new DateTime(2000 + Data[MonthOffset + 2], Data[MonthOffset], Data[MonthOffset + 1], Data[MonthOffset + 5], Data[MonthOffset + 3], Data[MonthOffset + 4]);
         }
 
         /// <summary>
@@ -258,8 +257,7 @@ namespace Universal
         /// <returns>True if endmarker, False if not</returns>
         private bool IsEndMarker(List<byte> Data, int MonthOffset)
         {
-            int value = Data[MonthOffset] + Data[(MonthOffset + 1)] + Data[(MonthOffset + 2)] + Data[(MonthOffset + 3)] + Data[(MonthOffset + 4)] + Data[(MonthOffset + 5)];
-            return value == 0;
+            return Data[MonthOffset] + Data[(MonthOffset + 1)] + Data[(MonthOffset + 2)] + Data[(MonthOffset + 3)] + Data[(MonthOffset + 4)] + Data[(MonthOffset + 5)] == 0;
 
         }
 
@@ -277,7 +275,7 @@ namespace Universal
             {
                 if (Data[i] == 0xFC && Data[i + 1] == 0xFE)
                 {
-                    DateTime Temp;
+                    DateTime segmentTime;
 
                     try
                     {
@@ -313,30 +311,30 @@ namespace Universal
                     //get start time for the segment (14,15,16,17,18,19)
                     try
                     {
-                        Temp = GetDateTime(Data, i + START_OFFSET);
+                        segmentTime = GetDateTime(Data, i + START_OFFSET);
                         m_InvalidStartTime.Add(false);
                     }
                     catch
                     {
-                        Temp = DateTime.Now;
+                        segmentTime = DateTime.Now;
                         m_InvalidStartTime.Add(true);
                     }
                     
 
-                    m_StartTimes.Add(Temp.ToOADate());
+                    m_StartTimes.Add(segmentTime.ToOADate());
                     
                     try
                     {
-                        Temp = GetDateTime(Data, i + STOP_OFFSET);
+                        segmentTime = GetDateTime(Data, i + STOP_OFFSET);
                         m_InvalidStopTime.Add(false);
                     }
                     catch
                     {
-                        Temp = DateTime.Now;
+                        segmentTime = DateTime.Now;
                         m_InvalidStopTime.Add(true);
                     }
                     
-                    m_StopTimes.Add(Temp.ToOADate());
+                    m_StopTimes.Add(segmentTime.ToOADate());
                                        
                     int tempchl = 0;
 
@@ -382,7 +380,7 @@ namespace Universal
                             m_NameSize.Add(Data[i + hndr]);
                             m_NameNum.Add(Data[i + hndr + 1]);
 
-                            if ((m_NameSize[m_NameSize.Count - 1] > NUM_POD_OFFSET) || (m_NameNum[m_NameNum.Count - 1] > 7))
+                            if ((m_NameSize[m_NameSize.Count - 1] > 20) || (m_NameNum[m_NameNum.Count - 1] > 7))
                             {
                                 m_NameNum[m_NameNum.Count - 1] = 0;
                                 m_NameSize[m_NameSize.Count - 1] = 0;
@@ -427,8 +425,8 @@ namespace Universal
 
                             if ((m_header_size[m_header_size.Count - 1] + len) != Data.Count)
                             {
-                                Data[i + HDR_TYPE_OFFSET] = 0x20; //COX_DATA_END;
-                                m_headerType[m_headerType.Count - 1] = 0x20; //COX_DATA_END;
+                                Data[i + HDR_TYPE_OFFSET] = Constants.CHECKSUM_ERROR; //COX_DATA_END;
+                                m_headerType[m_headerType.Count - 1] = Constants.CHECKSUM_ERROR; //COX_DATA_END;
                             }
                         }
 
@@ -673,12 +671,12 @@ namespace Universal
         public byte GetPodBaseline(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_BASE_VALUES + (Pod * 6);
+            byteLoc += POD_BASE_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-            if (functionVar == 0x7F) //COX_INVALID_DATA
-                functionVar = 0;
-            return functionVar;
+            byte baseline = BaseData[byteLoc];
+            if (baseline == 0x7F) //COX_INVALID_DATA
+                baseline = 0;
+            return baseline;
         }
 
         /// <summary>
@@ -718,11 +716,9 @@ namespace Universal
         public byte GetPodID(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_ID_VALUES + (Pod * 6);
+            byteLoc += POD_ID_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
 
         /// <summary>
@@ -734,11 +730,9 @@ namespace Universal
         public byte GetPodReference(int SegmentIndex, int Pod)
         {
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_REF_VALUES + (Pod * 6);
+            byteLoc += POD_REF_VALUES + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
 
         /// <summary>
@@ -751,11 +745,9 @@ namespace Universal
         {
 
             int byteLoc = m_StartIndices[SegmentIndex];
-            byteLoc += POD_NUM_OFFSET + (Pod * 6);
+            byteLoc += POD_NUM_OFFSET + (Pod * POD_HDR_SIZE);
 
-            byte functionVar = BaseData[byteLoc];
-
-            return functionVar;
+            return BaseData[byteLoc];
         }
         #endregion
 
