@@ -2684,7 +2684,7 @@ namespace Universal
 			{
 				// Box N edits the baseline of channel N at index N-1. Unparsable text is stored as
 				// -1, which the stats treat as no stored baseline.
-				caseFile.SetPreBaseline(0, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(0, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2697,7 +2697,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(1, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(1, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2710,7 +2710,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(2, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(2, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2723,7 +2723,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(3, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(3, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2736,7 +2736,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(4, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(4, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2749,7 +2749,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(5, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(5, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2762,7 +2762,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(0, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(0, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2775,7 +2775,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(1, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(1, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2788,7 +2788,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(2, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(2, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2801,7 +2801,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(3, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(3, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2814,7 +2814,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(4, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(4, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2827,7 +2827,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(5, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(5, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -3696,7 +3696,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3710,7 +3710,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3724,7 +3724,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3738,7 +3738,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3752,7 +3752,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3766,7 +3766,7 @@ namespace Universal
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
