@@ -56,7 +56,7 @@ namespace Universal
 		const int PULSEOX = 2;	
 		private bool m_IgnoreEditEvents = false;
 
-		private bool[] m_Channel = new bool[6];
+		private bool[] m_Channel = new bool[MAX_CHAN];
 		
 		private TGraphItemManager m_GraphManager1 = null;
 		private TGraphItemManager m_GraphManager2 = null;
@@ -73,13 +73,13 @@ namespace Universal
 		private int m_TotaltoPrint = 0;
 		
 		private int m_pageNumber = 0;
-		private int[] m_ChannelNum = new int[6];
+		private int[] m_ChannelNum = new int[MAX_CHAN];
 		
 		/// <summary>
 		/// Visible graph indices by pod type, packed from the front and padded with -1.
 		/// </summary>
-		private int[] m_reg_data = new int[6];
-		private int[] m_spo_data = new int[6];
+		private int[] m_reg_data = new int[MAX_CHAN];
+		private int[] m_spo_data = new int[MAX_CHAN];
 		
 		private string labelChannelTime = "";
 		private string editChannelPre = "";
@@ -95,14 +95,14 @@ namespace Universal
 		private UnivReportStatsCalc m_Calc5 = null;
 		private UnivReportStatsCalc m_Calc6 = null;
 		
-		private bool[] graph_vis = new bool[6];
+		private bool[] graph_vis = new bool[MAX_CHAN];
 		
 		private bool ExtendedNote1 = false;
 		private bool ExtendedNote2 = false;
 		
 		private bool HBIVisible = false;
 		private bool PulseVisible = false;
-		private bool[] GraphVis = new bool[6];
+		private bool[] GraphVis = new bool[MAX_CHAN];
 		private COptions Params;
 		
 		/// <summary>
@@ -1926,7 +1926,7 @@ namespace Universal
 				brineNorGraph5.Visible = m_Channel[4];
 				brineNorGraph6.Visible = m_Channel[5];
 				int totalgraph = 0;
-				for(int I= 0; I < 6; I++)
+				for(int I= 0; I < MAX_CHAN; I++)
 				{
 					if(m_Channel[I] == true)
 						totalgraph++;
@@ -3574,7 +3574,7 @@ namespace Universal
 		private void SetGraphTitle()
 		{
 			GraphVisibility local = new GraphVisibility();
-			string[] graphtitle = new string[6];
+			string[] graphtitle = new string[MAX_CHAN];
 			graphtitle[0] = local.GetGraphATitle();
 			graphtitle[1] = local.GetGraphBTitle();
 			graphtitle[2] = local.GetGraphCTitle();
@@ -3618,8 +3618,8 @@ namespace Universal
 			ChannelSelect local = new ChannelSelect();
 			int temp = 0;
 			// create new array, indexed by graph values containg appropriate pod chan num
-			int [] podnum = new int[6];
-			System.Array.Clear(podnum, 0, 6);
+			int [] podnum = new int[MAX_CHAN];
+			System.Array.Clear(podnum, 0, MAX_CHAN);
 			for(int i = 0; i < caseFile.NumberOfPods; i++)
 			{
 				// podnum maps each 0-based channel number to its pod index. Slots with no pod stay
@@ -3630,7 +3630,7 @@ namespace Universal
 			// use output values to set the graph the the pod is going to
 			if(local.ShowDialog() == DialogResult.OK)
 			{
-				for(int I = 0; I < 6; I++)
+				for(int I = 0; I < MAX_CHAN; I++)
 				{
 					temp = local.GetGraphValue(I);
 					if(temp > 0 && temp < 7)
@@ -3778,7 +3778,7 @@ namespace Universal
 			// get the current case
 			CCaseFile caseFile = GetCurrentCase();
 			
-			for(int i = 0; i < 6; i++)
+			for(int i = 0; i < MAX_CHAN; i++)
 			{
 				if(caseFile.GetPodNum(i) == value)
 				{
