@@ -3553,11 +3553,11 @@ namespace Universal
 			
 			for(int i = 0; i < caseFile.NumberOfPods; i++)
 			{
-				// Stops when the case has no reference series for this pod. Pod ID 2 is PULSEOX.
+				// Stops when the case has no reference series for this pod.
 				if(caseFile.GetDataSeriesCount() <= series)
 					break;
 				refLine = caseFile.GetDataSeries(series);
-				if(caseFile.GetPodID(i) == 2)
+				if(caseFile.GetPodID(i) == PULSEOX)
 				{
 					for (int j = 0; j < refLine.DataCount; j++)
 					{
