@@ -42,8 +42,7 @@ namespace Universal
 		const float LINE_SPACING = 1.25f;		
 		
 		/// <summary>
-		/// Baseline values below this print as "-". The same number also serves as the index of pod
-		/// 3's first data series.
+		/// Baseline values below this print as "-".
 		/// </summary>
 		const int MIN_BASELINE = 10;
 		
@@ -2521,7 +2520,7 @@ namespace Universal
 				SetupChannel(m_ChannelNum[2]);
 				m_TotalGraphs = 3;
 			}
-			if(CaseFile.DataSeriesCount > MIN_BASELINE)
+			if(CaseFile.DataSeriesCount > 10)
 			{
 				UpdateChannel4Stats(CaseFile);
 				SetupChannel(m_ChannelNum[3]);
@@ -2919,8 +2918,7 @@ namespace Universal
 				SetPodNum(Case);
 				SetGraphLabels();
 				// Series 0 is time, and pod k owns series 3k+1 to 3k+3. Series 1 to 3 go to pod 0,
-				// 4 to 6 to pod 1, and so on. MIN_BASELINE stands here for 10, the first series of
-				// pod 3.
+				// 4 to 6 to pod 1, and so on.
 				for (int I = 1; I < Case.DataSeriesCount; I++)
 				{
 					TDataLine graphLine;
@@ -2937,7 +2935,7 @@ namespace Universal
 						graphLine.LineColor = GetColor(Case, 1);
 						graph = 1;
 					}
-					else if(I < MIN_BASELINE)
+					else if(I < 10)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(2));
 						graphLine.LineColor = GetColor(Case, 2);
@@ -3462,7 +3460,7 @@ namespace Universal
 					checkvalue = 0;
 				}
 				
-				refLine = caseFile.GetDataSeries(MIN_BASELINE);
+				refLine = caseFile.GetDataSeries(10);
 				refValue = Math.Max(checkvalue, refLine.MinValid);
 				refValue = Math.Min(refValue, refLine.MaxValid);
 				// again if it's a SpO2 region the reference value is set to the desat val
@@ -3522,7 +3520,7 @@ namespace Universal
 					checkvalue = 0;
 				} 
 				
-				refLine = caseFile.GetDataSeries(MIN_BASELINE+6);
+				refLine = caseFile.GetDataSeries(16);
 				refValue = Math.Max(checkvalue, refLine.MinValid);
 				refValue = Math.Min(refValue, refLine.MaxValid);
 				// again if it's a SpO2 region the reference value is set to the desat val
