@@ -127,7 +127,7 @@ namespace Universal
 		private void GraphSetVis()
 		{
 			// update the graph_vis array from the graph visibility.
-			int graphcount2 = 0;
+			int graphcount = 0;
 			int totalpods = 0;
 			graph_vis[0] = brineNorGraph1.Visible;
 			graph_vis[1] = brineNorGraph2.Visible;
@@ -140,17 +140,17 @@ namespace Universal
 				if(graph_vis[I])
 				{
 					totalpods++;
-					graphcount2++;		// determines total graphs
+					graphcount++;		// determines total graphs
 					if(PodID[I] == PULSEOX)
 					{
-						graphcount2++;	// adjusts if SpO2 probe has pulse
+						graphcount++;	// adjusts if SpO2 probe has pulse
 					}
 				}
 			}
 			m_TotaltoPrint = totalpods;
 			// Each visible pod is one graph, and a pulse-ox pod adds a second one. Each page holds
 			// two. Three visible pods, one of them pulse-ox, give (4+1)/2 = 2 pages.
-			m_pageNumber = (graphcount2+1)/2; // integer add half to round up
+			m_pageNumber = (graphcount+1)/2; // integer add half to round up
 		}
 
 		private int InitialReport()
@@ -2618,7 +2618,7 @@ namespace Universal
 		{
 			get
 			{
-				int graphcount2 = 0;
+				int graphcount = 0;
 				CCaseFile currentCase = GetCurrentCase();	
 				
 				// Counts from GraphVis, the user's graph choices. A visible pulse-ox pod counts
@@ -2628,20 +2628,20 @@ namespace Universal
 				{
 					if(GraphVis[i])
 					{
-						graphcount2++;
+						graphcount++;
 						if(PodID[i] == PULSEOX)
-							graphcount2++;
+							graphcount++;
 					}
 				}
-				int temp;
-				temp = (graphcount2+1)/2;
+				int pages;
+				pages = (graphcount+1)/2;
 				// Also refreshes ExtendedNote1 and ExtendedNote2 as a side effect. A note over 90
 				// characters or containing a line break needs the extra page.
 				ExtendedNote1 = currentCase.PatientInformation.Note1.Length > 90 || currentCase.PatientInformation.Note1.Contains("\n");
 				ExtendedNote2 = currentCase.PatientInformation.Note2.Length > 90 || currentCase.PatientInformation.Note2.Contains("\n");
 				if (ExtendedNote1 || ExtendedNote2)
-					temp+=1;
-				return temp;
+					pages+=1;
+				return pages;
 			}
 		}
 
