@@ -71,7 +71,7 @@ namespace Universal
 		private int m_SpO2GraphsPrinted = 0;
 		private int m_TotaltoPrint = 0;
 		
-		private int m_pageNumber = 0;
+		private int m_GraphPageCount = 0;
 		private int[] m_ChannelNum = new int[MAX_CHAN];
 		
 		/// <summary>
@@ -150,7 +150,7 @@ namespace Universal
 			m_TotaltoPrint = totalpods;
 			// Each visible pod is one graph, and a pulse-ox pod adds a second one. Each page holds
 			// two. Three visible pods, one of them pulse-ox, give (4+1)/2 = 2 pages.
-			m_pageNumber = (graphcount+1)/2; // integer add half to round up
+			m_GraphPageCount = (graphcount+1)/2; // integer add half to round up
 		}
 
 		private int InitialReport()
@@ -782,9 +782,9 @@ namespace Universal
 			float height;
 			CCaseFile currentCase = GetCurrentCase();
 			// The page total comes from GraphSetVis, plus one for the notes page.
-			int Pagenum = m_pageNumber;
+			int pageTotal = m_GraphPageCount;
 			if (ExtendedNote1 || ExtendedNote2)
-				Pagenum++;
+				pageTotal++;
 			
 			Font NormalFont = new Font(System.Drawing.FontFamily.GenericSerif, Convert.ToSingle(10.0 * ScalingFactor), FontStyle.Regular);
 			Font BoldFont = new Font(System.Drawing.FontFamily.GenericSerif, Convert.ToSingle(10.0 * ScalingFactor), FontStyle.Bold);
@@ -819,7 +819,7 @@ namespace Universal
 			
 			point.Y += height;
 			
-			tempstring = "Page " + (PageNumber + 1).ToString() + " of " + Pagenum.ToString();
+			tempstring = "Page " + (PageNumber + 1).ToString() + " of " + pageTotal.ToString();
 			labelSize = Canvas.MeasureString(tempstring, NormalFont);
 			point.X = (Rect.Left + Rect.Right - labelSize.Width) / 2.0f;
 			Canvas.DrawString(tempstring, NormalFont, Brushes.Black, point);
