@@ -2606,8 +2606,8 @@ namespace Universal
 			
 			// Same end test as PrintPageTriggered, but against m_TotalGraphs. The counters also
 			// reset on the last page, so the next preview starts from page 0.
-			bool haschanged = ((m_GraphsPrinted+m_SpO2GraphsPrinted) < (m_TotalGraphs+headerexpand));
-			if(!haschanged || PageNumber == LastPage-1)
+			bool hasMorePages = ((m_GraphsPrinted+m_SpO2GraphsPrinted) < (m_TotalGraphs+headerexpand));
+			if(!hasMorePages || PageNumber == LastPage-1)
 			{				
 				m_GraphsPrinted=0;
 				m_SpO2GraphsPrinted=0;
