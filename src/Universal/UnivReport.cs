@@ -1114,7 +1114,7 @@ namespace Universal
 		private void SetGraphLabels()
 		{
 			int[] whichpod = new int[MAX_CHAN];
-			int graphvalue;
+			int graphNum;
 			CCaseFile Case = GetCurrentCase();
 			int numpods = Case.NumberOfPods;
 			string left;
@@ -1142,14 +1142,14 @@ namespace Universal
 			
 			for(int i = 0; i < numpods; i++)
 			{
-				graphvalue = Case.GetChanGraph(i);
+				graphNum = Case.GetChanGraph(i);
 				if(PodID[i] == PULSEOX)
 				{
 					left = "SpO2";
 					right = "Pulse";
 					// GetChanGraph gives the 1-based graph number. A graph holding both pod types
 					// gets the combined left label once the second type is seen.
-					pulFlag[graphvalue-1] = true;
+					pulFlag[graphNum-1] = true;
 					rightAxis = PulseVisible;
 					units = CUnitType.bpm;
 				}
@@ -1157,17 +1157,17 @@ namespace Universal
 				{
 					left = "rSO2";
 					right = "HbI";
-					regFlag[graphvalue-1] = true;
+					regFlag[graphNum-1] = true;
 					rightAxis = HBIVisible;
 					units = CUnitType.g_dL;
 				}
 				
-				if(pulFlag[graphvalue-1] == true && regFlag[graphvalue-1]==true)
+				if(pulFlag[graphNum-1] == true && regFlag[graphNum-1]==true)
 				{
 					left = " rSO2/SpO2";
 				}
 			
-				switch(graphvalue)
+				switch(graphNum)
 				{
 					case(1):
 						brineNorGraph1.LeftAxis.AxisText = left;
@@ -2849,9 +2849,9 @@ namespace Universal
 			buttonUpdateReference_Click(sender, e);
 		}
 		
-		private TDataLine SelectGraph(int graphval)
+		private TDataLine SelectGraph(int graphNum)
 		{
-			switch(graphval)
+			switch(graphNum)
 			{
 				case(1):
 					return m_GraphManager1.NewDataLine();
@@ -3587,14 +3587,14 @@ namespace Universal
 			// makes Substring throw.
 			int temp = add.Count()-2;
 			add = add.Substring(0, temp);
-			int graphvis;
+			int graphNum;
 			// chnages graph title based on the channels that are added to that graphs
 			for(int I = 0; I < currentcase.NumberOfPods; I++)
 			{
-				graphvis = currentcase.GetChanGraph(I);
-				if(graphvis > 0)
+				graphNum = currentcase.GetChanGraph(I);
+				if(graphNum > 0)
 				{
-					graphtitle[graphvis-1]=graphtitle[graphvis-1]+" "+add+Convert.ToString(currentcase.GetPodNum(I));
+					graphtitle[graphNum-1]=graphtitle[graphNum-1]+" "+add+Convert.ToString(currentcase.GetPodNum(I));
 				}
 			}
 			
@@ -3614,7 +3614,7 @@ namespace Universal
 			CCaseFile caseFile = GetCurrentCase();
 			
 			ChannelSelect local = new ChannelSelect();
-			int temp = 0;
+			int graphNum = 0;
 			// create new array, indexed by graph values containg appropriate pod chan num
 			int [] podnum = new int[MAX_CHAN];
 			System.Array.Clear(podnum, 0, MAX_CHAN);
@@ -3630,11 +3630,11 @@ namespace Universal
 			{
 				for(int I = 0; I < MAX_CHAN; I++)
 				{
-					temp = local.GetGraphValue(I);
-					if(temp > 0 && temp < 7)
+					graphNum = local.GetGraphValue(I);
+					if(graphNum > 0 && graphNum < 7)
 					{
 						// SetChanGraph takes the graph number first and the pod index second.
-						caseFile.SetChanGraph(temp,(podnum[I]));
+						caseFile.SetChanGraph(graphNum,(podnum[I]));
 						
 					}
 				}
