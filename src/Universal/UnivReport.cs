@@ -3585,8 +3585,7 @@ namespace Universal
 			// Drops the last two characters of the channel-1 title and appends each pod's channel
 			// number to the title of the graph it is assigned to. A title under two characters
 			// makes Substring throw.
-			int temp = add.Count()-2;
-			add = add.Substring(0, temp);
+			add = add.Substring(0, add.Count()-2);
 			int graphNum;
 			// chnages graph title based on the channels that are added to that graphs
 			for(int I = 0; I < currentcase.NumberOfPods; I++)
