@@ -3580,12 +3580,12 @@ namespace Universal
 			graphtitle[4] = local.GetGraphETitle();
 			graphtitle[5] = local.GetGraphFTitle();
 			CCaseFile currentcase = GetCurrentCase();
-			string add;
-			add = labelChannel1Title.Text;
+			string channelPrefix;
+			channelPrefix = labelChannel1Title.Text;
 			// Drops the last two characters of the channel-1 title and appends each pod's channel
 			// number to the title of the graph it is assigned to. A title under two characters
 			// makes Substring throw.
-			add = add.Substring(0, add.Count()-2);
+			channelPrefix = channelPrefix.Substring(0, channelPrefix.Count()-2);
 			int graphNum;
 			// chnages graph title based on the channels that are added to that graphs
 			for(int I = 0; I < currentcase.NumberOfPods; I++)
@@ -3593,7 +3593,7 @@ namespace Universal
 				graphNum = currentcase.GetChanGraph(I);
 				if(graphNum > 0)
 				{
-					graphtitle[graphNum-1]=graphtitle[graphNum-1]+" "+add+Convert.ToString(currentcase.GetPodNum(I));
+					graphtitle[graphNum-1]=graphtitle[graphNum-1]+" "+channelPrefix+Convert.ToString(currentcase.GetPodNum(I));
 				}
 			}
 			
