@@ -2880,9 +2880,9 @@ namespace Universal
 			}
 		}
 		
-		private System.Drawing.Color GetColor(CCaseFile Case, int graph)
+		private System.Drawing.Color GetColor(CCaseFile Case, int pod)
 		{
-			int chan = Case.GetPodNum(graph);
+			int chan = Case.GetPodNum(pod);
 			
 			// Keep these colours in step with the channel headings drawn in DrawHeader.
 			switch(chan)
@@ -2910,7 +2910,7 @@ namespace Universal
 		
 		private void AddCaseToGraphs(CCaseFile Case)
 		{
-			int graph = 0;
+			int pod = 0;
 			if(Case != null)
 			{
 				// SetPodNum fills PodID before anything reads it. AddCaseFile relies on this when
@@ -2927,37 +2927,37 @@ namespace Universal
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(0));
 						graphLine.LineColor = GetColor(Case, 0);
-						graph = 0;
+						pod = 0;
 					}
 					else if(I < 7)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(1));
 						graphLine.LineColor = GetColor(Case, 1);
-						graph = 1;
+						pod = 1;
 					}
 					else if(I < 10)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(2));
 						graphLine.LineColor = GetColor(Case, 2);
-						graph = 2;
+						pod = 2;
 					}
 					else if (I < 13)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(3));
 						graphLine.LineColor = GetColor(Case, 3);
-						graph = 3;
+						pod = 3;
 					}
 					else if(I < 16)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(4));
 						graphLine.LineColor = GetColor(Case, 4);
-						graph = 4;
+						pod = 4;
 					}
 					else
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(5));
 						graphLine.LineColor = GetColor(Case, 5);
-						graph = 5;
+						pod = 5;
 					}
 					
 					graphLine.XData = Case.GetDataSeries(0);
@@ -2966,11 +2966,11 @@ namespace Universal
 					// are then hidden according to the HbI or pulse option for the pod type.
 					graphLine.RightAxis = (graphLine.YData.Units == CUnitType.g_dL || graphLine.YData.Units == CUnitType.bpm);
 	
-					if(!HBIVisible && graphLine.RightAxis == true && Case.GetPodID(graph) == REGIONOX)
+					if(!HBIVisible && graphLine.RightAxis == true && Case.GetPodID(pod) == REGIONOX)
 					{
 						graphLine.Visible = false;
 					}
-					else if(!PulseVisible && graphLine.RightAxis == true && Case.GetPodID(graph) == PULSEOX)
+					else if(!PulseVisible && graphLine.RightAxis == true && Case.GetPodID(pod) == PULSEOX)
 					{
 						graphLine.Visible = false;
 					}
@@ -2980,7 +2980,7 @@ namespace Universal
 					}
 					if(graphLine.RightAxis == true)
 					{
-						if(Case.GetPodID(graph) == REGIONOX)
+						if(Case.GetPodID(pod) == REGIONOX)
 						{
 							graphLine.LineColor = System.Drawing.Color.Brown;
 							graphLine.YData.Units = CUnitType.g_dL;
