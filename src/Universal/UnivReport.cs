@@ -836,7 +836,7 @@ namespace Universal
 			((BrineNorGraph)(Controls.Find("brineNorGraph"+graphname, true).FirstOrDefault())).DrawExternal(graphRect, Canvas);
 		}
 		
-		private void ChangeGraph(int graphselect, string linetype, bool value)
+		private void ChangeGraph(int graphselect, string linetype, bool visible)
 		{
 			switch(graphselect)
 			{
@@ -844,42 +844,42 @@ namespace Universal
 					for(int i = 0; i< m_GraphManager1.ItemCount; i++)
 					{
 						if(m_GraphManager1.GetLineType(i) == linetype)
-							m_GraphManager1.LineVis(i, value);
+							m_GraphManager1.LineVis(i, visible);
 					}
 					break;
 				case(1):
 					for(int i = 0; i< m_GraphManager2.ItemCount; i++)
 					{
 						if(m_GraphManager2.GetLineType(i) == linetype)
-							m_GraphManager2.LineVis(i, value);
+							m_GraphManager2.LineVis(i, visible);
 					}
 					break;
 				case(2):
 					for(int i = 0; i< m_GraphManager3.ItemCount; i++)
 					{
 						if(m_GraphManager3.GetLineType(i) == linetype)
-							m_GraphManager3.LineVis(i, value);
+							m_GraphManager3.LineVis(i, visible);
 					}
 					break;
 				case(3):
 					for(int i = 0; i< m_GraphManager4.ItemCount; i++)
 					{
 						if(m_GraphManager4.GetLineType(i) == linetype)
-							m_GraphManager4.LineVis(i, value);
+							m_GraphManager4.LineVis(i, visible);
 					}
 					break;
 				case(4):
 					for(int i = 0; i< m_GraphManager5.ItemCount; i++)
 					{
 						if(m_GraphManager5.GetLineType(i) == linetype)
-							m_GraphManager5.LineVis(i, value);
+							m_GraphManager5.LineVis(i, visible);
 					}
 					break;
 				case(5):
 					for(int i = 0; i< m_GraphManager6.ItemCount; i++)
 					{
 						if(m_GraphManager6.GetLineType(i) == linetype)
-							m_GraphManager6.LineVis(i, value);
+							m_GraphManager6.LineVis(i, visible);
 					}
 					break;
 				default: 
@@ -974,27 +974,27 @@ namespace Universal
 			}
 		}
 		
-		private void RightAxisVisible(int graphselect, bool value)
+		private void RightAxisVisible(int graphselect, bool visible)
 		{
 			switch(graphselect)
 			{
 				case(0):
-					brineNorGraph1.RightAxis.Visible = value;
+					brineNorGraph1.RightAxis.Visible = visible;
 					break;
 				case(1):
-					brineNorGraph2.RightAxis.Visible = value;
+					brineNorGraph2.RightAxis.Visible = visible;
 					break;
 				case(2):
-					brineNorGraph3.RightAxis.Visible = value;
+					brineNorGraph3.RightAxis.Visible = visible;
 					break;
 				case(3):
-					brineNorGraph4.RightAxis.Visible = value;
+					brineNorGraph4.RightAxis.Visible = visible;
 					break;
 				case(4):
-					brineNorGraph5.RightAxis.Visible = value;
+					brineNorGraph5.RightAxis.Visible = visible;
 					break;
 				case(5):
-					brineNorGraph6.RightAxis.Visible = value;
+					brineNorGraph6.RightAxis.Visible = visible;
 					break;
 				default:
 					break;
