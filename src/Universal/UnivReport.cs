@@ -1222,13 +1222,13 @@ namespace Universal
 			Graph.LeftAxis.Extent = Options.rSO2Max;
 			
 			// automatically set the axis increment so 4-5 gridlines are displayed
-			double value = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
+			double range = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
 			// Picks a round increment. Start from 10 raised to the rounded-up log of the range,
 			// divide by 5, then halve until the increment is at most a quarter of the range. For a
 			// range of 100, 100/5 = 20, which is not above 25, so Inc is 20 and five intervals
 			// show. A zero range makes Log10 return negative infinity, which leaves Inc at 0.
-			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.LeftAxis.Inc = multiple;
 			
 			Graph.LeftAxis.AxisText = "rSO2";
@@ -1247,9 +1247,9 @@ namespace Universal
 			Graph.RightAxis.Origin = Options.HbIMin;
 			Graph.RightAxis.Extent = Options.HbIMax;
 			
-			value = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
-			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			range = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
+			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.RightAxis.Inc = multiple;
 			
 			Graph.RightAxis.AxisText = "HbI";
@@ -1274,17 +1274,17 @@ namespace Universal
 			Graph.LeftAxis.Extent = Options.rSO2Max;
 			
 			// automatically set the axis increment so 4-5 gridlines are displayed
-			double value = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
-			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			double range = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
+			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.LeftAxis.Inc = multiple;
 	
 			Graph.RightAxis.Origin = Options.HbIMin;
 			Graph.RightAxis.Extent = Options.HbIMax;
 	
-			value = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
-			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			range = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
+			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.RightAxis.Inc = multiple;
 		}
 		///
