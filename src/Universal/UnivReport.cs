@@ -1902,8 +1902,8 @@ namespace Universal
 		private void UpdateGraphs(bool init)
 		{
 			int num_pods = 0;
-			int width = 1;
-			int height = 1;
+			int columns = 1;
+			int rows = 1;
 			bool topleft = false;
 			bool right = false;
 			bool bottomright = false;
@@ -1942,36 +1942,36 @@ namespace Universal
 			// set initial number of columns + rows
 			if(num_pods > 3)
 			{
-				width = 2;
-				height = 2;
+				columns = 2;
+				rows = 2;
 				if(num_pods > 4)
-					height = 3;
+					rows = 3;
 			}
 			else
 			{
-				width = 1;
-				height = 3;
+				columns = 1;
+				rows = 3;
 				if (num_pods < 3)
-					height = 2;
+					rows = 2;
 				if (num_pods < 2)
-					height = 1;
+					rows = 1;
 			}
 			
 			// Sizes are set before positions, because the moves below use brineNorGraph1.Bottom and
 			// Right.
-			brineNorGraph1.Width = Width / width;
-			brineNorGraph2.Width = Width / width;
-			brineNorGraph3.Width = Width / width;
-			brineNorGraph4.Width = Width / width;
-			brineNorGraph5.Width = Width / width;
-			brineNorGraph6.Width = Width / width;
+			brineNorGraph1.Width = Width / columns;
+			brineNorGraph2.Width = Width / columns;
+			brineNorGraph3.Width = Width / columns;
+			brineNorGraph4.Width = Width / columns;
+			brineNorGraph5.Width = Width / columns;
+			brineNorGraph6.Width = Width / columns;
 			
-			brineNorGraph1.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph2.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph3.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph4.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph5.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph6.Height = (Height - brineNorGraph1.Top) / height;
+			brineNorGraph1.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph2.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph3.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph4.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph5.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph6.Height = (Height - brineNorGraph1.Top) / rows;
 			
 			// top and left set to first in the column and row
 			brineNorGraph2.Top = brineNorGraph1.Top;
