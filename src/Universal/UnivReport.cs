@@ -3687,13 +3687,13 @@ namespace Universal
 			
 			CCaseFile caseFile = GetCurrentCase();
 			// Maps the box's channel number to a pod index. When no pod has that number,
-			// getChanNum returns -1.
-			int channel = getChanNum(1);
-			if(channel < 0)
+			// GetPodIndex returns -1.
+			int pod = GetPodIndex(1);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3702,12 +3702,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(2);
-			if(channel<0)
+			int pod = GetPodIndex(2);
+			if(pod<0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3716,12 +3716,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(3);
-			if(channel<0)
+			int pod = GetPodIndex(3);
+			if(pod<0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3730,12 +3730,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(4);
-			if(channel < 0)
+			int pod = GetPodIndex(4);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3744,12 +3744,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(5);
-			if(channel < 0)
+			int pod = GetPodIndex(5);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3758,16 +3758,16 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(6);
-			if(channel < 0)
+			int pod = GetPodIndex(6);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32(((TextBox)sender).Text, -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
-		private int getChanNum(int value)
+		private int GetPodIndex(int channel)
 		{
 			
 			int retval = -1;
@@ -3777,7 +3777,7 @@ namespace Universal
 			
 			for(int i = 0; i < MAX_CHAN; i++)
 			{
-				if(caseFile.GetPodNum(i) == value)
+				if(caseFile.GetPodNum(i) == channel)
 				{
 					return i;
 				}
