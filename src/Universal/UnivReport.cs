@@ -888,33 +888,33 @@ namespace Universal
 			}
 		}
 
-		private void ChRso2TableData(Graphics Canvas, Rectangle Rect, CCaseFile caseFile, Font normalFont, PointF position, SizeF labelSize, float processed, int series, int channel)
+		private void ChRso2TableData(Graphics Canvas, Rectangle Rect, CCaseFile caseFile, Font normalFont, PointF position, SizeF labelSize, float column, int series, int channel)
 		{
 			string tempstring;
-			string num = channel.ToString();
+			string channelNumber = channel.ToString();
 			// Reads the on-screen controls, so the printout shows the values as displayed or
 			// edited. Controls are found by name; renaming one in the designer makes Find return
 			// nothing and the cast fail.
-			position.X = Rect.Left + Rect.Width * processed;
+			position.X = Rect.Left + Rect.Width * column;
 			// Pre baseline
-               tempstring = ((TextBox)(Controls.Find("editChannel"+num+"Pre", true).FirstOrDefault())).Text;
+               tempstring = ((TextBox)(Controls.Find("editChannel"+channelNumber+"Pre", true).FirstOrDefault())).Text;
 
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Post Baseline
-                tempstring = ((TextBox)(Controls.Find("editChannel"+num+"Post", true).FirstOrDefault())).Text;
+                tempstring = ((TextBox)(Controls.Find("editChannel"+channelNumber+"Post", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Time below ref
-                tempstring = ((Label)(Controls.Find("labelChannel"+num+"Time", true).FirstOrDefault())).Text;
+                tempstring = ((Label)(Controls.Find("labelChannel"+channelNumber+"Time", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// 18HRPLUS-4
-                tempstring = ((Label)(Controls.Find("labelChannel"+num+"BL", true).FirstOrDefault())).Text;
+                tempstring = ((Label)(Controls.Find("labelChannel"+channelNumber+"BL", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Reference Level
-                tempstring = ((TextBox)(Controls.Find("editReferenceLevel"+num, true).FirstOrDefault())).Text;
+                tempstring = ((TextBox)(Controls.Find("editReferenceLevel"+channelNumber, true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 		}
