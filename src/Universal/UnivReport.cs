@@ -960,14 +960,14 @@ namespace Universal
 			position.Y += labelSize.Height * LINE_SPACING;
 		}
 		/// <summary>
-		/// Columns is the number of rows drawn, one dash per row.
+		/// Rows is the number of rows drawn, one dash per row.
 		/// </summary>
-		private void BlankTableData(Graphics Canvas, Rectangle Rect, Font normalFont, PointF position, SizeF labelSize, float Xposition, int Columns)
+		private void BlankTableData(Graphics Canvas, Rectangle Rect, Font normalFont, PointF position, SizeF labelSize, float Xposition, int Rows)
 		{
 			string tempstring = "-";
 			position.X = Rect.Left + Rect.Width * Xposition;
 			
-			for(int i = 0; i < Columns; i++)
+			for(int i = 0; i < Rows; i++)
 			{	
 				Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 				position.Y += labelSize.Height * LINE_SPACING;
