@@ -2447,27 +2447,27 @@ namespace Universal
 			return tempstring;
 		}
 		
-		private void SetRefLevel(int channel, string retval)
+		private void SetRefLevel(int channel, string levelText)
 		{
 			switch(channel)
 			{
 				case 1:
-					editReferenceLevel1.Text = retval;
+					editReferenceLevel1.Text = levelText;
 					break;
 				case 2:
-					editReferenceLevel2.Text = retval;
+					editReferenceLevel2.Text = levelText;
 					break;
 				case 3:
-					editReferenceLevel3.Text = retval;
+					editReferenceLevel3.Text = levelText;
 					break;
 				case 4:
-					editReferenceLevel4.Text = retval;
+					editReferenceLevel4.Text = levelText;
 					break;
 				case 5:
-					editReferenceLevel5.Text = retval;
+					editReferenceLevel5.Text = levelText;
 					break;
 				case 6:
-					editReferenceLevel6.Text = retval;
+					editReferenceLevel6.Text = levelText;
 					break;
 				default:
 					break;
