@@ -675,7 +675,7 @@ namespace Universal
 			// data for each pod
 			point.X = Rect.Left + Rect.Width * PROCESSED1;
 			
-			float[] values = new float[]{PROCESSED2, PROCESSED3, PROCESSED4, PROCESSED5, PROCESSED6, PROCESSED7};
+			float[] columns = new float[]{PROCESSED2, PROCESSED3, PROCESSED4, PROCESSED5, PROCESSED6, PROCESSED7};
 			
 			if(DisplaySpO2)
 			{
@@ -683,7 +683,7 @@ namespace Universal
 				{
 					// Columns are chosen by channel number (1 to 6), not by pod index, so each
 					// channel keeps its column whatever order the pods come in.
-					float currentpos = values[(currentCase.GetPodNum(i)-1)];
+					float currentpos = columns[(currentCase.GetPodNum(i)-1)];
 					switch((i).ToString())
 					{
 						// Pods that are not pulse-ox get seven dashes, matching the seven SpO2
@@ -737,7 +737,7 @@ namespace Universal
 				for(int i = 0; i<currentCase.NumberOfPods; i++)
 				{
 					int series = (i*3)+1;
-					float currentpos = values[(currentCase.GetPodNum(i)-1)];
+					float currentpos = columns[(currentCase.GetPodNum(i)-1)];
 					// Pods that are not regional get five dashes, matching the five regional rows.
 					if(PodID[i] == REGIONOX)
 						ChRso2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, currentpos, series, currentCase.GetPodNum(i));
