@@ -556,8 +556,8 @@ namespace Universal
 			// and m_GraphsPrinted still points at the page's first graph. The SpO2 rows appear
 			// only once every regional graph has been printed.
 			bool DisplaySpO2 = (m_reg_data[m_GraphsPrinted] < 0);
-			COptions local = new COptions();
-			int desatval = local.GetDesatVal();
+			COptions savedOptions = new COptions();
+			int desatval = savedOptions.GetDesatVal();
 			if(DisplaySpO2)
 			{
 				// statstics for SPO2 graphs
@@ -669,7 +669,7 @@ namespace Universal
 			// row 4
 			point.Y += labelSize.Height * LINE_SPACING;
 			
-			desatval = local.GetDesatVal();
+			desatval = savedOptions.GetDesatVal();
 			editStats.SetDesatVal(desatval);
 			
 			// data for each pod
@@ -3358,9 +3358,9 @@ namespace Universal
 			double refValue;
 			// Get the desat value from the options, we'll need it for
 			// setting the desat reference level in the case file channels
-			COptions Options = new COptions();
+			COptions savedOptions = new COptions();
 			double desat_value;
-			desat_value = Options.GetDesatVal();
+			desat_value = savedOptions.GetDesatVal();
 			
 			if (m_TotalGraphs >= 1)
 			{
@@ -3820,8 +3820,8 @@ namespace Universal
 		private void SpO2Button_Click(object sender, EventArgs e)
 		{
 			SpO2Stats editform = new SpO2Stats();
-			COptions local = new COptions();
-			int desatval = local.GetDesatVal();
+			COptions savedOptions = new COptions();
+			int desatval = savedOptions.GetDesatVal();
 			editform.SetDesatVal(desatval);
 			editform.Visible = true;
 			for(int I = 1; I <= MAX_CHAN; I++)
