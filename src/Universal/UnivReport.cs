@@ -2393,13 +2393,13 @@ namespace Universal
 			SetGraphAxes(brineNorGraph6);
 			
 			
-			GraphVisibility local = new GraphVisibility();
-			brineNorGraph1.TitleText = local.GetGraphATitle()+":   "+this.labelChannel1Title.Text;
-			brineNorGraph2.TitleText = local.GetGraphBTitle()+":   "+this.labelChannel2Title.Text;
-			brineNorGraph3.TitleText = local.GetGraphCTitle()+":   "+this.labelChannel3Title.Text;
-			brineNorGraph4.TitleText = local.GetGraphDTitle()+":   "+this.labelChannel4Title.Text;
-			brineNorGraph5.TitleText = local.GetGraphETitle()+":   "+this.labelChannel5Title.Text;
-			brineNorGraph6.TitleText = local.GetGraphFTitle()+":   "+this.labelChannel6Title.Text;
+			GraphVisibility graphVisibility = new GraphVisibility();
+			brineNorGraph1.TitleText = graphVisibility.GetGraphATitle()+":   "+this.labelChannel1Title.Text;
+			brineNorGraph2.TitleText = graphVisibility.GetGraphBTitle()+":   "+this.labelChannel2Title.Text;
+			brineNorGraph3.TitleText = graphVisibility.GetGraphCTitle()+":   "+this.labelChannel3Title.Text;
+			brineNorGraph4.TitleText = graphVisibility.GetGraphDTitle()+":   "+this.labelChannel4Title.Text;
+			brineNorGraph5.TitleText = graphVisibility.GetGraphETitle()+":   "+this.labelChannel5Title.Text;
+			brineNorGraph6.TitleText = graphVisibility.GetGraphFTitle()+":   "+this.labelChannel6Title.Text;
 			
 			UpdateGraphs(true);
 			
@@ -2652,11 +2652,11 @@ namespace Universal
 		private void buttonEditCasePatient_Click(Object sender, System.EventArgs e)
 		{
 			if (CaseList.Count == 0) return;
-			PatientEditForm local = new PatientEditForm();
-			local.PatientInformation = GetCurrentCase().PatientInformation;
-			local.Options = Options;
-			local.MetricUnits(Options.Metric);
-			if (local.ShowDialog() == DialogResult.OK)
+			PatientEditForm editform = new PatientEditForm();
+			editform.PatientInformation = GetCurrentCase().PatientInformation;
+			editform.Options = Options;
+			editform.MetricUnits(Options.Metric);
+			if (editform.ShowDialog() == DialogResult.OK)
 			{
 				UpdatePatientUI(CaseList[0]);
 			}
@@ -3571,14 +3571,14 @@ namespace Universal
 		
 		private void SetGraphTitle()
 		{
-			GraphVisibility local = new GraphVisibility();
+			GraphVisibility graphVisibility = new GraphVisibility();
 			string[] graphtitle = new string[MAX_CHAN];
-			graphtitle[0] = local.GetGraphATitle();
-			graphtitle[1] = local.GetGraphBTitle();
-			graphtitle[2] = local.GetGraphCTitle();
-			graphtitle[3] = local.GetGraphDTitle();
-			graphtitle[4] = local.GetGraphETitle();
-			graphtitle[5] = local.GetGraphFTitle();
+			graphtitle[0] = graphVisibility.GetGraphATitle();
+			graphtitle[1] = graphVisibility.GetGraphBTitle();
+			graphtitle[2] = graphVisibility.GetGraphCTitle();
+			graphtitle[3] = graphVisibility.GetGraphDTitle();
+			graphtitle[4] = graphVisibility.GetGraphETitle();
+			graphtitle[5] = graphVisibility.GetGraphFTitle();
 			CCaseFile currentcase = GetCurrentCase();
 			string channelPrefix;
 			channelPrefix = labelChannel1Title.Text;
@@ -3612,7 +3612,7 @@ namespace Universal
 			// get the current case
 			CCaseFile caseFile = GetCurrentCase();
 			
-			ChannelSelect local = new ChannelSelect();
+			ChannelSelect channelSelect = new ChannelSelect();
 			int graphNum = 0;
 			// create new array, indexed by graph values containg appropriate pod chan num
 			int [] podnum = new int[MAX_CHAN];
@@ -3621,15 +3621,15 @@ namespace Universal
 			{
 				// podnum maps each 0-based channel number to its pod index. Slots with no pod stay
 				// 0.
-				local.SetGraphValue(((caseFile.GetPodNum(i))-1), caseFile.GetChanGraph(i));
+				channelSelect.SetGraphValue(((caseFile.GetPodNum(i))-1), caseFile.GetChanGraph(i));
 				podnum[((caseFile.GetPodNum(i))-1)]=i;
 			}
 			// use output values to set the graph the the pod is going to
-			if(local.ShowDialog() == DialogResult.OK)
+			if(channelSelect.ShowDialog() == DialogResult.OK)
 			{
 				for(int I = 0; I < MAX_CHAN; I++)
 				{
-					graphNum = local.GetGraphValue(I);
+					graphNum = channelSelect.GetGraphValue(I);
 					if(graphNum > 0 && graphNum < 7)
 					{
 						// SetChanGraph takes the graph number first and the pod index second.
@@ -3650,23 +3650,23 @@ namespace Universal
 		
 		private void buttonGraphs_Click(object sender, EventArgs e)
 		{
-			GraphVisibility local = new GraphVisibility();
+			GraphVisibility graphVisibility = new GraphVisibility();
 			
-			local.SetGraphAVis(brineNorGraph1.Visible);
-			local.SetGraphBVis(brineNorGraph2.Visible);
-			local.SetGraphCVis(brineNorGraph3.Visible);	
-			local.SetGraphDVis(brineNorGraph4.Visible);
-			local.SetGraphEVis(brineNorGraph5.Visible);
-			local.SetGraphFVis(brineNorGraph6.Visible);
+			graphVisibility.SetGraphAVis(brineNorGraph1.Visible);
+			graphVisibility.SetGraphBVis(brineNorGraph2.Visible);
+			graphVisibility.SetGraphCVis(brineNorGraph3.Visible);	
+			graphVisibility.SetGraphDVis(brineNorGraph4.Visible);
+			graphVisibility.SetGraphEVis(brineNorGraph5.Visible);
+			graphVisibility.SetGraphFVis(brineNorGraph6.Visible);
 			
-			if(local.ShowDialog() == DialogResult.OK)
+			if(graphVisibility.ShowDialog() == DialogResult.OK)
 			{
-				GraphVis[0]=local.GetGraphAVis();
-				GraphVis[1]=local.GetGraphBVis();
-				GraphVis[2]=local.GetGraphCVis();
-				GraphVis[3]=local.GetGraphDVis();
-				GraphVis[4]=local.GetGraphEVis();
-				GraphVis[5]=local.GetGraphFVis();
+				GraphVis[0]=graphVisibility.GetGraphAVis();
+				GraphVis[1]=graphVisibility.GetGraphBVis();
+				GraphVis[2]=graphVisibility.GetGraphCVis();
+				GraphVis[3]=graphVisibility.GetGraphDVis();
+				GraphVis[4]=graphVisibility.GetGraphEVis();
+				GraphVis[5]=graphVisibility.GetGraphFVis();
 				for(int I = 0; I<MAX_CHAN; I++)
 				{
 					ShowChannel(I+1, true, GraphVis[I]);
