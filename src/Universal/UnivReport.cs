@@ -42,8 +42,7 @@ namespace Universal
 		const float LINE_SPACING = 1.25f;		
 		
 		/// <summary>
-		/// Baseline values below this print as "-". The same number also serves as the index of pod
-		/// 3's first data series.
+		/// Baseline values below this print as "-".
 		/// </summary>
 		const int MIN_BASELINE = 10;
 		
@@ -56,7 +55,7 @@ namespace Universal
 		const int PULSEOX = 2;	
 		private bool m_IgnoreEditEvents = false;
 
-		private bool[] m_Channel = new bool[6];
+		private bool[] m_Channel = new bool[MAX_CHAN];
 		
 		private TGraphItemManager m_GraphManager1 = null;
 		private TGraphItemManager m_GraphManager2 = null;
@@ -72,14 +71,14 @@ namespace Universal
 		private int m_SpO2GraphsPrinted = 0;
 		private int m_TotaltoPrint = 0;
 		
-		private int m_pageNumber = 0;
-		private int[] m_ChannelNum = new int[6];
+		private int m_GraphPageCount = 0;
+		private int[] m_ChannelNum = new int[MAX_CHAN];
 		
 		/// <summary>
 		/// Visible graph indices by pod type, packed from the front and padded with -1.
 		/// </summary>
-		private int[] m_reg_data = new int[6];
-		private int[] m_spo_data = new int[6];
+		private int[] m_reg_data = new int[MAX_CHAN];
+		private int[] m_spo_data = new int[MAX_CHAN];
 		
 		private string labelChannelTime = "";
 		private string editChannelPre = "";
@@ -95,14 +94,14 @@ namespace Universal
 		private UnivReportStatsCalc m_Calc5 = null;
 		private UnivReportStatsCalc m_Calc6 = null;
 		
-		private bool[] graph_vis = new bool[6];
+		private bool[] graph_vis = new bool[MAX_CHAN];
 		
 		private bool ExtendedNote1 = false;
 		private bool ExtendedNote2 = false;
 		
 		private bool HBIVisible = false;
 		private bool PulseVisible = false;
-		private bool[] GraphVis = new bool[6];
+		private bool[] GraphVis = new bool[MAX_CHAN];
 		private COptions Params;
 		
 		/// <summary>
@@ -128,7 +127,7 @@ namespace Universal
 		private void GraphSetVis()
 		{
 			// update the graph_vis array from the graph visibility.
-			int graphcount2 = 0;
+			int graphcount = 0;
 			int totalpods = 0;
 			graph_vis[0] = brineNorGraph1.Visible;
 			graph_vis[1] = brineNorGraph2.Visible;
@@ -141,17 +140,17 @@ namespace Universal
 				if(graph_vis[I])
 				{
 					totalpods++;
-					graphcount2++;		// determines total graphs
+					graphcount++;		// determines total graphs
 					if(PodID[I] == PULSEOX)
 					{
-						graphcount2++;	// adjusts if SpO2 probe has pulse
+						graphcount++;	// adjusts if SpO2 probe has pulse
 					}
 				}
 			}
 			m_TotaltoPrint = totalpods;
 			// Each visible pod is one graph, and a pulse-ox pod adds a second one. Each page holds
 			// two. Three visible pods, one of them pulse-ox, give (4+1)/2 = 2 pages.
-			m_pageNumber = (graphcount2+1)/2; // integer add half to round up
+			m_GraphPageCount = (graphcount+1)/2; // integer add half to round up
 		}
 
 		private int InitialReport()
@@ -557,8 +556,8 @@ namespace Universal
 			// and m_GraphsPrinted still points at the page's first graph. The SpO2 rows appear
 			// only once every regional graph has been printed.
 			bool DisplaySpO2 = (m_reg_data[m_GraphsPrinted] < 0);
-			COptions local = new COptions();
-			int desatval = local.GetDesatVal();
+			COptions savedOptions = new COptions();
+			int desatval = savedOptions.GetDesatVal();
 			if(DisplaySpO2)
 			{
 				// statstics for SPO2 graphs
@@ -670,13 +669,13 @@ namespace Universal
 			// row 4
 			point.Y += labelSize.Height * LINE_SPACING;
 			
-			desatval = local.GetDesatVal();
+			desatval = savedOptions.GetDesatVal();
 			editStats.SetDesatVal(desatval);
 			
 			// data for each pod
 			point.X = Rect.Left + Rect.Width * PROCESSED1;
 			
-			float[] values = new float[]{PROCESSED2, PROCESSED3, PROCESSED4, PROCESSED5, PROCESSED6, PROCESSED7};
+			float[] columns = new float[]{PROCESSED2, PROCESSED3, PROCESSED4, PROCESSED5, PROCESSED6, PROCESSED7};
 			
 			if(DisplaySpO2)
 			{
@@ -684,7 +683,7 @@ namespace Universal
 				{
 					// Columns are chosen by channel number (1 to 6), not by pod index, so each
 					// channel keeps its column whatever order the pods come in.
-					float currentpos = values[(currentCase.GetPodNum(i)-1)];
+					float currentpos = columns[(currentCase.GetPodNum(i)-1)];
 					switch((i).ToString())
 					{
 						// Pods that are not pulse-ox get seven dashes, matching the seven SpO2
@@ -738,7 +737,7 @@ namespace Universal
 				for(int i = 0; i<currentCase.NumberOfPods; i++)
 				{
 					int series = (i*3)+1;
-					float currentpos = values[(currentCase.GetPodNum(i)-1)];
+					float currentpos = columns[(currentCase.GetPodNum(i)-1)];
 					// Pods that are not regional get five dashes, matching the five regional rows.
 					if(PodID[i] == REGIONOX)
 						ChRso2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, currentpos, series, currentCase.GetPodNum(i));
@@ -783,9 +782,9 @@ namespace Universal
 			float height;
 			CCaseFile currentCase = GetCurrentCase();
 			// The page total comes from GraphSetVis, plus one for the notes page.
-			int Pagenum = m_pageNumber;
+			int pageTotal = m_GraphPageCount;
 			if (ExtendedNote1 || ExtendedNote2)
-				Pagenum++;
+				pageTotal++;
 			
 			Font NormalFont = new Font(System.Drawing.FontFamily.GenericSerif, Convert.ToSingle(10.0 * ScalingFactor), FontStyle.Regular);
 			Font BoldFont = new Font(System.Drawing.FontFamily.GenericSerif, Convert.ToSingle(10.0 * ScalingFactor), FontStyle.Bold);
@@ -820,7 +819,7 @@ namespace Universal
 			
 			point.Y += height;
 			
-			tempstring = "Page " + (PageNumber + 1).ToString() + " of " + Pagenum.ToString();
+			tempstring = "Page " + (PageNumber + 1).ToString() + " of " + pageTotal.ToString();
 			labelSize = Canvas.MeasureString(tempstring, NormalFont);
 			point.X = (Rect.Left + Rect.Right - labelSize.Width) / 2.0f;
 			Canvas.DrawString(tempstring, NormalFont, Brushes.Black, point);
@@ -837,7 +836,7 @@ namespace Universal
 			((BrineNorGraph)(Controls.Find("brineNorGraph"+graphname, true).FirstOrDefault())).DrawExternal(graphRect, Canvas);
 		}
 		
-		private void ChangeGraph(int graphselect, string linetype, bool value)
+		private void ChangeGraph(int graphselect, string linetype, bool visible)
 		{
 			switch(graphselect)
 			{
@@ -845,42 +844,42 @@ namespace Universal
 					for(int i = 0; i< m_GraphManager1.ItemCount; i++)
 					{
 						if(m_GraphManager1.GetLineType(i) == linetype)
-							m_GraphManager1.LineVis(i, value);
+							m_GraphManager1.LineVis(i, visible);
 					}
 					break;
 				case(1):
 					for(int i = 0; i< m_GraphManager2.ItemCount; i++)
 					{
 						if(m_GraphManager2.GetLineType(i) == linetype)
-							m_GraphManager2.LineVis(i, value);
+							m_GraphManager2.LineVis(i, visible);
 					}
 					break;
 				case(2):
 					for(int i = 0; i< m_GraphManager3.ItemCount; i++)
 					{
 						if(m_GraphManager3.GetLineType(i) == linetype)
-							m_GraphManager3.LineVis(i, value);
+							m_GraphManager3.LineVis(i, visible);
 					}
 					break;
 				case(3):
 					for(int i = 0; i< m_GraphManager4.ItemCount; i++)
 					{
 						if(m_GraphManager4.GetLineType(i) == linetype)
-							m_GraphManager4.LineVis(i, value);
+							m_GraphManager4.LineVis(i, visible);
 					}
 					break;
 				case(4):
 					for(int i = 0; i< m_GraphManager5.ItemCount; i++)
 					{
 						if(m_GraphManager5.GetLineType(i) == linetype)
-							m_GraphManager5.LineVis(i, value);
+							m_GraphManager5.LineVis(i, visible);
 					}
 					break;
 				case(5):
 					for(int i = 0; i< m_GraphManager6.ItemCount; i++)
 					{
 						if(m_GraphManager6.GetLineType(i) == linetype)
-							m_GraphManager6.LineVis(i, value);
+							m_GraphManager6.LineVis(i, visible);
 					}
 					break;
 				default: 
@@ -889,33 +888,33 @@ namespace Universal
 			}
 		}
 
-		private void ChRso2TableData(Graphics Canvas, Rectangle Rect, CCaseFile caseFile, Font normalFont, PointF position, SizeF labelSize, float processed, int series, int channel)
+		private void ChRso2TableData(Graphics Canvas, Rectangle Rect, CCaseFile caseFile, Font normalFont, PointF position, SizeF labelSize, float column, int series, int channel)
 		{
 			string tempstring;
-			string num = channel.ToString();
+			string channelNumber = channel.ToString();
 			// Reads the on-screen controls, so the printout shows the values as displayed or
 			// edited. Controls are found by name; renaming one in the designer makes Find return
 			// nothing and the cast fail.
-			position.X = Rect.Left + Rect.Width * processed;
+			position.X = Rect.Left + Rect.Width * column;
 			// Pre baseline
-               tempstring = ((TextBox)(Controls.Find("editChannel"+num+"Pre", true).FirstOrDefault())).Text;
+               tempstring = ((TextBox)(Controls.Find("editChannel"+channelNumber+"Pre", true).FirstOrDefault())).Text;
 
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Post Baseline
-                tempstring = ((TextBox)(Controls.Find("editChannel"+num+"Post", true).FirstOrDefault())).Text;
+                tempstring = ((TextBox)(Controls.Find("editChannel"+channelNumber+"Post", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Time below ref
-                tempstring = ((Label)(Controls.Find("labelChannel"+num+"Time", true).FirstOrDefault())).Text;
+                tempstring = ((Label)(Controls.Find("labelChannel"+channelNumber+"Time", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// 18HRPLUS-4
-                tempstring = ((Label)(Controls.Find("labelChannel"+num+"BL", true).FirstOrDefault())).Text;
+                tempstring = ((Label)(Controls.Find("labelChannel"+channelNumber+"BL", true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			// Reference Level
-                tempstring = ((TextBox)(Controls.Find("editReferenceLevel"+num, true).FirstOrDefault())).Text;
+                tempstring = ((TextBox)(Controls.Find("editReferenceLevel"+channelNumber, true).FirstOrDefault())).Text;
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 		}
@@ -961,41 +960,41 @@ namespace Universal
 			position.Y += labelSize.Height * LINE_SPACING;
 		}
 		/// <summary>
-		/// Columns is the number of rows drawn, one dash per row.
+		/// Rows is the number of rows drawn, one dash per row.
 		/// </summary>
-		private void BlankTableData(Graphics Canvas, Rectangle Rect, Font normalFont, PointF position, SizeF labelSize, float Xposition, int Columns)
+		private void BlankTableData(Graphics Canvas, Rectangle Rect, Font normalFont, PointF position, SizeF labelSize, float Xposition, int Rows)
 		{
 			string tempstring = "-";
 			position.X = Rect.Left + Rect.Width * Xposition;
 			
-			for(int i = 0; i < Columns; i++)
+			for(int i = 0; i < Rows; i++)
 			{	
 				Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 				position.Y += labelSize.Height * LINE_SPACING;
 			}
 		}
 		
-		private void RightAxisVisible(int graphselect, bool value)
+		private void RightAxisVisible(int graphselect, bool visible)
 		{
 			switch(graphselect)
 			{
 				case(0):
-					brineNorGraph1.RightAxis.Visible = value;
+					brineNorGraph1.RightAxis.Visible = visible;
 					break;
 				case(1):
-					brineNorGraph2.RightAxis.Visible = value;
+					brineNorGraph2.RightAxis.Visible = visible;
 					break;
 				case(2):
-					brineNorGraph3.RightAxis.Visible = value;
+					brineNorGraph3.RightAxis.Visible = visible;
 					break;
 				case(3):
-					brineNorGraph4.RightAxis.Visible = value;
+					brineNorGraph4.RightAxis.Visible = visible;
 					break;
 				case(4):
-					brineNorGraph5.RightAxis.Visible = value;
+					brineNorGraph5.RightAxis.Visible = visible;
 					break;
 				case(5):
-					brineNorGraph6.RightAxis.Visible = value;
+					brineNorGraph6.RightAxis.Visible = visible;
 					break;
 				default:
 					break;
@@ -1115,7 +1114,7 @@ namespace Universal
 		private void SetGraphLabels()
 		{
 			int[] whichpod = new int[MAX_CHAN];
-			int graphvalue;
+			int graphNum;
 			CCaseFile Case = GetCurrentCase();
 			int numpods = Case.NumberOfPods;
 			string left;
@@ -1143,14 +1142,14 @@ namespace Universal
 			
 			for(int i = 0; i < numpods; i++)
 			{
-				graphvalue = Case.GetChanGraph(i);
+				graphNum = Case.GetChanGraph(i);
 				if(PodID[i] == PULSEOX)
 				{
 					left = "SpO2";
 					right = "Pulse";
 					// GetChanGraph gives the 1-based graph number. A graph holding both pod types
 					// gets the combined left label once the second type is seen.
-					pulFlag[graphvalue-1] = true;
+					pulFlag[graphNum-1] = true;
 					rightAxis = PulseVisible;
 					units = CUnitType.bpm;
 				}
@@ -1158,17 +1157,17 @@ namespace Universal
 				{
 					left = "rSO2";
 					right = "HbI";
-					regFlag[graphvalue-1] = true;
+					regFlag[graphNum-1] = true;
 					rightAxis = HBIVisible;
 					units = CUnitType.g_dL;
 				}
 				
-				if(pulFlag[graphvalue-1] == true && regFlag[graphvalue-1]==true)
+				if(pulFlag[graphNum-1] == true && regFlag[graphNum-1]==true)
 				{
 					left = " rSO2/SpO2";
 				}
 			
-				switch(graphvalue)
+				switch(graphNum)
 				{
 					case(1):
 						brineNorGraph1.LeftAxis.AxisText = left;
@@ -1223,13 +1222,13 @@ namespace Universal
 			Graph.LeftAxis.Extent = Options.rSO2Max;
 			
 			// automatically set the axis increment so 4-5 gridlines are displayed
-			double value = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
+			double range = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
 			// Picks a round increment. Start from 10 raised to the rounded-up log of the range,
 			// divide by 5, then halve until the increment is at most a quarter of the range. For a
 			// range of 100, 100/5 = 20, which is not above 25, so Inc is 20 and five intervals
 			// show. A zero range makes Log10 return negative infinity, which leaves Inc at 0.
-			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.LeftAxis.Inc = multiple;
 			
 			Graph.LeftAxis.AxisText = "rSO2";
@@ -1248,9 +1247,9 @@ namespace Universal
 			Graph.RightAxis.Origin = Options.HbIMin;
 			Graph.RightAxis.Extent = Options.HbIMax;
 			
-			value = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
-			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			range = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
+			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.RightAxis.Inc = multiple;
 			
 			Graph.RightAxis.AxisText = "HbI";
@@ -1275,17 +1274,17 @@ namespace Universal
 			Graph.LeftAxis.Extent = Options.rSO2Max;
 			
 			// automatically set the axis increment so 4-5 gridlines are displayed
-			double value = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
-			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			double range = Math.Abs(Graph.LeftAxis.Extent - Graph.LeftAxis.Origin);
+			double multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.LeftAxis.Inc = multiple;
 	
 			Graph.RightAxis.Origin = Options.HbIMin;
 			Graph.RightAxis.Extent = Options.HbIMax;
 	
-			value = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
-			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(value))) / 5.0;
-			while(multiple > value/4.0) {multiple /= 2.0;}
+			range = Math.Abs(Graph.RightAxis.Extent - Graph.RightAxis.Origin);
+			multiple = Math.Pow(10.0, Math.Ceiling(Math.Log10(range))) / 5.0;
+			while(multiple > range/4.0) {multiple /= 2.0;}
 			Graph.RightAxis.Inc = multiple;
 		}
 		///
@@ -1903,8 +1902,8 @@ namespace Universal
 		private void UpdateGraphs(bool init)
 		{
 			int num_pods = 0;
-			int width = 1;
-			int height = 1;
+			int columns = 1;
+			int rows = 1;
 			bool topleft = false;
 			bool right = false;
 			bool bottomright = false;
@@ -1926,7 +1925,7 @@ namespace Universal
 				brineNorGraph5.Visible = m_Channel[4];
 				brineNorGraph6.Visible = m_Channel[5];
 				int totalgraph = 0;
-				for(int I= 0; I < 6; I++)
+				for(int I= 0; I < MAX_CHAN; I++)
 				{
 					if(m_Channel[I] == true)
 						totalgraph++;
@@ -1943,36 +1942,36 @@ namespace Universal
 			// set initial number of columns + rows
 			if(num_pods > 3)
 			{
-				width = 2;
-				height = 2;
+				columns = 2;
+				rows = 2;
 				if(num_pods > 4)
-					height = 3;
+					rows = 3;
 			}
 			else
 			{
-				width = 1;
-				height = 3;
+				columns = 1;
+				rows = 3;
 				if (num_pods < 3)
-					height = 2;
+					rows = 2;
 				if (num_pods < 2)
-					height = 1;
+					rows = 1;
 			}
 			
 			// Sizes are set before positions, because the moves below use brineNorGraph1.Bottom and
 			// Right.
-			brineNorGraph1.Width = Width / width;
-			brineNorGraph2.Width = Width / width;
-			brineNorGraph3.Width = Width / width;
-			brineNorGraph4.Width = Width / width;
-			brineNorGraph5.Width = Width / width;
-			brineNorGraph6.Width = Width / width;
+			brineNorGraph1.Width = Width / columns;
+			brineNorGraph2.Width = Width / columns;
+			brineNorGraph3.Width = Width / columns;
+			brineNorGraph4.Width = Width / columns;
+			brineNorGraph5.Width = Width / columns;
+			brineNorGraph6.Width = Width / columns;
 			
-			brineNorGraph1.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph2.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph3.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph4.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph5.Height = (Height - brineNorGraph1.Top) / height;
-			brineNorGraph6.Height = (Height - brineNorGraph1.Top) / height;
+			brineNorGraph1.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph2.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph3.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph4.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph5.Height = (Height - brineNorGraph1.Top) / rows;
+			brineNorGraph6.Height = (Height - brineNorGraph1.Top) / rows;
 			
 			// top and left set to first in the column and row
 			brineNorGraph2.Top = brineNorGraph1.Top;
@@ -2394,13 +2393,13 @@ namespace Universal
 			SetGraphAxes(brineNorGraph6);
 			
 			
-			GraphVisibility local = new GraphVisibility();
-			brineNorGraph1.TitleText = local.GetGraphATitle()+":   "+this.labelChannel1Title.Text;
-			brineNorGraph2.TitleText = local.GetGraphBTitle()+":   "+this.labelChannel2Title.Text;
-			brineNorGraph3.TitleText = local.GetGraphCTitle()+":   "+this.labelChannel3Title.Text;
-			brineNorGraph4.TitleText = local.GetGraphDTitle()+":   "+this.labelChannel4Title.Text;
-			brineNorGraph5.TitleText = local.GetGraphETitle()+":   "+this.labelChannel5Title.Text;
-			brineNorGraph6.TitleText = local.GetGraphFTitle()+":   "+this.labelChannel6Title.Text;
+			GraphVisibility graphVisibility = new GraphVisibility();
+			brineNorGraph1.TitleText = graphVisibility.GetGraphATitle()+":   "+this.labelChannel1Title.Text;
+			brineNorGraph2.TitleText = graphVisibility.GetGraphBTitle()+":   "+this.labelChannel2Title.Text;
+			brineNorGraph3.TitleText = graphVisibility.GetGraphCTitle()+":   "+this.labelChannel3Title.Text;
+			brineNorGraph4.TitleText = graphVisibility.GetGraphDTitle()+":   "+this.labelChannel4Title.Text;
+			brineNorGraph5.TitleText = graphVisibility.GetGraphETitle()+":   "+this.labelChannel5Title.Text;
+			brineNorGraph6.TitleText = graphVisibility.GetGraphFTitle()+":   "+this.labelChannel6Title.Text;
 			
 			UpdateGraphs(true);
 			
@@ -2448,27 +2447,27 @@ namespace Universal
 			return tempstring;
 		}
 		
-		private void SetRefLevel(int channel, string retval)
+		private void SetRefLevel(int channel, string levelText)
 		{
 			switch(channel)
 			{
 				case 1:
-					editReferenceLevel1.Text = retval;
+					editReferenceLevel1.Text = levelText;
 					break;
 				case 2:
-					editReferenceLevel2.Text = retval;
+					editReferenceLevel2.Text = levelText;
 					break;
 				case 3:
-					editReferenceLevel3.Text = retval;
+					editReferenceLevel3.Text = levelText;
 					break;
 				case 4:
-					editReferenceLevel4.Text = retval;
+					editReferenceLevel4.Text = levelText;
 					break;
 				case 5:
-					editReferenceLevel5.Text = retval;
+					editReferenceLevel5.Text = levelText;
 					break;
 				case 6:
-					editReferenceLevel6.Text = retval;
+					editReferenceLevel6.Text = levelText;
 					break;
 				default:
 					break;
@@ -2521,7 +2520,7 @@ namespace Universal
 				SetupChannel(m_ChannelNum[2]);
 				m_TotalGraphs = 3;
 			}
-			if(CaseFile.DataSeriesCount > MIN_BASELINE)
+			if(CaseFile.DataSeriesCount > 10)
 			{
 				UpdateChannel4Stats(CaseFile);
 				SetupChannel(m_ChannelNum[3]);
@@ -2607,8 +2606,8 @@ namespace Universal
 			
 			// Same end test as PrintPageTriggered, but against m_TotalGraphs. The counters also
 			// reset on the last page, so the next preview starts from page 0.
-			bool haschanged = ((m_GraphsPrinted+m_SpO2GraphsPrinted) < (m_TotalGraphs+headerexpand));
-			if(!haschanged || PageNumber == LastPage-1)
+			bool hasMorePages = ((m_GraphsPrinted+m_SpO2GraphsPrinted) < (m_TotalGraphs+headerexpand));
+			if(!hasMorePages || PageNumber == LastPage-1)
 			{				
 				m_GraphsPrinted=0;
 				m_SpO2GraphsPrinted=0;
@@ -2619,7 +2618,7 @@ namespace Universal
 		{
 			get
 			{
-				int graphcount2 = 0;
+				int graphcount = 0;
 				CCaseFile currentCase = GetCurrentCase();	
 				
 				// Counts from GraphVis, the user's graph choices. A visible pulse-ox pod counts
@@ -2629,20 +2628,20 @@ namespace Universal
 				{
 					if(GraphVis[i])
 					{
-						graphcount2++;
+						graphcount++;
 						if(PodID[i] == PULSEOX)
-							graphcount2++;
+							graphcount++;
 					}
 				}
-				int temp;
-				temp = (graphcount2+1)/2;
+				int pages;
+				pages = (graphcount+1)/2;
 				// Also refreshes ExtendedNote1 and ExtendedNote2 as a side effect. A note over 90
 				// characters or containing a line break needs the extra page.
 				ExtendedNote1 = currentCase.PatientInformation.Note1.Length > 90 || currentCase.PatientInformation.Note1.Contains("\n");
 				ExtendedNote2 = currentCase.PatientInformation.Note2.Length > 90 || currentCase.PatientInformation.Note2.Contains("\n");
 				if (ExtendedNote1 || ExtendedNote2)
-					temp+=1;
-				return temp;
+					pages+=1;
+				return pages;
 			}
 		}
 
@@ -2653,11 +2652,11 @@ namespace Universal
 		private void buttonEditCasePatient_Click(Object sender, System.EventArgs e)
 		{
 			if (CaseList.Count == 0) return;
-			PatientEditForm local = new PatientEditForm();
-			local.PatientInformation = GetCurrentCase().PatientInformation;
-			local.Options = Options;
-			local.MetricUnits(Options.Metric);
-			if (local.ShowDialog() == DialogResult.OK)
+			PatientEditForm editform = new PatientEditForm();
+			editform.PatientInformation = GetCurrentCase().PatientInformation;
+			editform.Options = Options;
+			editform.MetricUnits(Options.Metric);
+			if (editform.ShowDialog() == DialogResult.OK)
 			{
 				UpdatePatientUI(CaseList[0]);
 			}
@@ -2684,7 +2683,7 @@ namespace Universal
 			{
 				// Box N edits the baseline of channel N at index N-1. Unparsable text is stored as
 				// -1, which the stats treat as no stored baseline.
-				caseFile.SetPreBaseline(0, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(0, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2697,7 +2696,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(1, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(1, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2710,7 +2709,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(2, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(2, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2723,7 +2722,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(3, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(3, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2736,7 +2735,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(4, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(4, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2749,7 +2748,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPreBaseline(5, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPreBaseline(5, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2762,7 +2761,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(0, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(0, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2775,7 +2774,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(1, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(1, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2788,7 +2787,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(2, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(2, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2801,7 +2800,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(3, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(3, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 		
@@ -2814,7 +2813,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(4, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(4, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2827,7 +2826,7 @@ namespace Universal
 			caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
-				caseFile.SetPostBaseline(5, Utilities.ToDouble((string)(((TextBox)sender).Text), -1.0));
+				caseFile.SetPostBaseline(5, Utilities.ToDouble(((TextBox)sender).Text, -1.0));
 			}
 		}
 
@@ -2850,9 +2849,9 @@ namespace Universal
 			buttonUpdateReference_Click(sender, e);
 		}
 		
-		private TDataLine SelectGraph(int graphval)
+		private TDataLine SelectGraph(int graphNum)
 		{
-			switch(graphval)
+			switch(graphNum)
 			{
 				case(1):
 					return m_GraphManager1.NewDataLine();
@@ -2881,9 +2880,9 @@ namespace Universal
 			}
 		}
 		
-		private System.Drawing.Color GetColor(CCaseFile Case, int graph)
+		private System.Drawing.Color GetColor(CCaseFile Case, int pod)
 		{
-			int chan = Case.GetPodNum(graph);
+			int chan = Case.GetPodNum(pod);
 			
 			// Keep these colours in step with the channel headings drawn in DrawHeader.
 			switch(chan)
@@ -2911,7 +2910,7 @@ namespace Universal
 		
 		private void AddCaseToGraphs(CCaseFile Case)
 		{
-			int graph = 0;
+			int pod = 0;
 			if(Case != null)
 			{
 				// SetPodNum fills PodID before anything reads it. AddCaseFile relies on this when
@@ -2919,8 +2918,7 @@ namespace Universal
 				SetPodNum(Case);
 				SetGraphLabels();
 				// Series 0 is time, and pod k owns series 3k+1 to 3k+3. Series 1 to 3 go to pod 0,
-				// 4 to 6 to pod 1, and so on. MIN_BASELINE stands here for 10, the first series of
-				// pod 3.
+				// 4 to 6 to pod 1, and so on.
 				for (int I = 1; I < Case.DataSeriesCount; I++)
 				{
 					TDataLine graphLine;
@@ -2929,37 +2927,37 @@ namespace Universal
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(0));
 						graphLine.LineColor = GetColor(Case, 0);
-						graph = 0;
+						pod = 0;
 					}
 					else if(I < 7)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(1));
 						graphLine.LineColor = GetColor(Case, 1);
-						graph = 1;
+						pod = 1;
 					}
-					else if(I < MIN_BASELINE)
+					else if(I < 10)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(2));
 						graphLine.LineColor = GetColor(Case, 2);
-						graph = 2;
+						pod = 2;
 					}
 					else if (I < 13)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(3));
 						graphLine.LineColor = GetColor(Case, 3);
-						graph = 3;
+						pod = 3;
 					}
 					else if(I < 16)
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(4));
 						graphLine.LineColor = GetColor(Case, 4);
-						graph = 4;
+						pod = 4;
 					}
 					else
 					{
 						graphLine = SelectGraph(Case.GetChanGraph(5));
 						graphLine.LineColor = GetColor(Case, 5);
-						graph = 5;
+						pod = 5;
 					}
 					
 					graphLine.XData = Case.GetDataSeries(0);
@@ -2968,11 +2966,11 @@ namespace Universal
 					// are then hidden according to the HbI or pulse option for the pod type.
 					graphLine.RightAxis = (graphLine.YData.Units == CUnitType.g_dL || graphLine.YData.Units == CUnitType.bpm);
 	
-					if(!HBIVisible && graphLine.RightAxis == true && Case.GetPodID(graph) == REGIONOX)
+					if(!HBIVisible && graphLine.RightAxis == true && Case.GetPodID(pod) == REGIONOX)
 					{
 						graphLine.Visible = false;
 					}
-					else if(!PulseVisible && graphLine.RightAxis == true && Case.GetPodID(graph) == PULSEOX)
+					else if(!PulseVisible && graphLine.RightAxis == true && Case.GetPodID(pod) == PULSEOX)
 					{
 						graphLine.Visible = false;
 					}
@@ -2982,7 +2980,7 @@ namespace Universal
 					}
 					if(graphLine.RightAxis == true)
 					{
-						if(Case.GetPodID(graph) == REGIONOX)
+						if(Case.GetPodID(pod) == REGIONOX)
 						{
 							graphLine.LineColor = System.Drawing.Color.Brown;
 							graphLine.YData.Units = CUnitType.g_dL;
@@ -3360,9 +3358,9 @@ namespace Universal
 			double refValue;
 			// Get the desat value from the options, we'll need it for
 			// setting the desat reference level in the case file channels
-			COptions Options = new COptions();
+			COptions savedOptions = new COptions();
 			double desat_value;
-			desat_value = Options.GetDesatVal();
+			desat_value = savedOptions.GetDesatVal();
 			
 			if (m_TotalGraphs >= 1)
 			{
@@ -3462,7 +3460,7 @@ namespace Universal
 					checkvalue = 0;
 				}
 				
-				refLine = caseFile.GetDataSeries(MIN_BASELINE);
+				refLine = caseFile.GetDataSeries(10);
 				refValue = Math.Max(checkvalue, refLine.MinValid);
 				refValue = Math.Min(refValue, refLine.MaxValid);
 				// again if it's a SpO2 region the reference value is set to the desat val
@@ -3522,7 +3520,7 @@ namespace Universal
 					checkvalue = 0;
 				} 
 				
-				refLine = caseFile.GetDataSeries(MIN_BASELINE+6);
+				refLine = caseFile.GetDataSeries(16);
 				refValue = Math.Max(checkvalue, refLine.MinValid);
 				refValue = Math.Min(refValue, refLine.MaxValid);
 				// again if it's a SpO2 region the reference value is set to the desat val
@@ -3553,11 +3551,11 @@ namespace Universal
 			
 			for(int i = 0; i < caseFile.NumberOfPods; i++)
 			{
-				// Stops when the case has no reference series for this pod. Pod ID 2 is PULSEOX.
+				// Stops when the case has no reference series for this pod.
 				if(caseFile.GetDataSeriesCount() <= series)
 					break;
 				refLine = caseFile.GetDataSeries(series);
-				if(caseFile.GetPodID(i) == 2)
+				if(caseFile.GetPodID(i) == PULSEOX)
 				{
 					for (int j = 0; j < refLine.DataCount; j++)
 					{
@@ -3573,30 +3571,29 @@ namespace Universal
 		
 		private void SetGraphTitle()
 		{
-			GraphVisibility local = new GraphVisibility();
-			string[] graphtitle = new string[6];
-			graphtitle[0] = local.GetGraphATitle();
-			graphtitle[1] = local.GetGraphBTitle();
-			graphtitle[2] = local.GetGraphCTitle();
-			graphtitle[3] = local.GetGraphDTitle();
-			graphtitle[4] = local.GetGraphETitle();
-			graphtitle[5] = local.GetGraphFTitle();
+			GraphVisibility graphVisibility = new GraphVisibility();
+			string[] graphtitle = new string[MAX_CHAN];
+			graphtitle[0] = graphVisibility.GetGraphATitle();
+			graphtitle[1] = graphVisibility.GetGraphBTitle();
+			graphtitle[2] = graphVisibility.GetGraphCTitle();
+			graphtitle[3] = graphVisibility.GetGraphDTitle();
+			graphtitle[4] = graphVisibility.GetGraphETitle();
+			graphtitle[5] = graphVisibility.GetGraphFTitle();
 			CCaseFile currentcase = GetCurrentCase();
-			string add;
-			add = labelChannel1Title.Text;
+			string channelPrefix;
+			channelPrefix = labelChannel1Title.Text;
 			// Drops the last two characters of the channel-1 title and appends each pod's channel
 			// number to the title of the graph it is assigned to. A title under two characters
 			// makes Substring throw.
-			int temp = add.Count()-2;
-			add = add.Substring(0, temp);
-			int graphvis;
+			channelPrefix = channelPrefix.Substring(0, channelPrefix.Count()-2);
+			int graphNum;
 			// chnages graph title based on the channels that are added to that graphs
 			for(int I = 0; I < currentcase.NumberOfPods; I++)
 			{
-				graphvis = currentcase.GetChanGraph(I);
-				if(graphvis > 0)
+				graphNum = currentcase.GetChanGraph(I);
+				if(graphNum > 0)
 				{
-					graphtitle[graphvis-1]=graphtitle[graphvis-1]+" "+add+Convert.ToString(currentcase.GetPodNum(I));
+					graphtitle[graphNum-1]=graphtitle[graphNum-1]+" "+channelPrefix+Convert.ToString(currentcase.GetPodNum(I));
 				}
 			}
 			
@@ -3615,28 +3612,28 @@ namespace Universal
 			// get the current case
 			CCaseFile caseFile = GetCurrentCase();
 			
-			ChannelSelect local = new ChannelSelect();
-			int temp = 0;
+			ChannelSelect channelSelect = new ChannelSelect();
+			int graphNum = 0;
 			// create new array, indexed by graph values containg appropriate pod chan num
-			int [] podnum = new int[6];
-			System.Array.Clear(podnum, 0, 6);
+			int [] podnum = new int[MAX_CHAN];
+			System.Array.Clear(podnum, 0, MAX_CHAN);
 			for(int i = 0; i < caseFile.NumberOfPods; i++)
 			{
 				// podnum maps each 0-based channel number to its pod index. Slots with no pod stay
 				// 0.
-				local.SetGraphValue(((caseFile.GetPodNum(i))-1), caseFile.GetChanGraph(i));
+				channelSelect.SetGraphValue(((caseFile.GetPodNum(i))-1), caseFile.GetChanGraph(i));
 				podnum[((caseFile.GetPodNum(i))-1)]=i;
 			}
 			// use output values to set the graph the the pod is going to
-			if(local.ShowDialog() == DialogResult.OK)
+			if(channelSelect.ShowDialog() == DialogResult.OK)
 			{
-				for(int I = 0; I < 6; I++)
+				for(int I = 0; I < MAX_CHAN; I++)
 				{
-					temp = local.GetGraphValue(I);
-					if(temp > 0 && temp < 7)
+					graphNum = channelSelect.GetGraphValue(I);
+					if(graphNum > 0 && graphNum < 7)
 					{
 						// SetChanGraph takes the graph number first and the pod index second.
-						caseFile.SetChanGraph(temp,(podnum[I]));
+						caseFile.SetChanGraph(graphNum,(podnum[I]));
 						
 					}
 				}
@@ -3653,23 +3650,23 @@ namespace Universal
 		
 		private void buttonGraphs_Click(object sender, EventArgs e)
 		{
-			GraphVisibility local = new GraphVisibility();
+			GraphVisibility graphVisibility = new GraphVisibility();
 			
-			local.SetGraphAVis(brineNorGraph1.Visible);
-			local.SetGraphBVis(brineNorGraph2.Visible);
-			local.SetGraphCVis(brineNorGraph3.Visible);	
-			local.SetGraphDVis(brineNorGraph4.Visible);
-			local.SetGraphEVis(brineNorGraph5.Visible);
-			local.SetGraphFVis(brineNorGraph6.Visible);
+			graphVisibility.SetGraphAVis(brineNorGraph1.Visible);
+			graphVisibility.SetGraphBVis(brineNorGraph2.Visible);
+			graphVisibility.SetGraphCVis(brineNorGraph3.Visible);	
+			graphVisibility.SetGraphDVis(brineNorGraph4.Visible);
+			graphVisibility.SetGraphEVis(brineNorGraph5.Visible);
+			graphVisibility.SetGraphFVis(brineNorGraph6.Visible);
 			
-			if(local.ShowDialog() == DialogResult.OK)
+			if(graphVisibility.ShowDialog() == DialogResult.OK)
 			{
-				GraphVis[0]=local.GetGraphAVis();
-				GraphVis[1]=local.GetGraphBVis();
-				GraphVis[2]=local.GetGraphCVis();
-				GraphVis[3]=local.GetGraphDVis();
-				GraphVis[4]=local.GetGraphEVis();
-				GraphVis[5]=local.GetGraphFVis();
+				GraphVis[0]=graphVisibility.GetGraphAVis();
+				GraphVis[1]=graphVisibility.GetGraphBVis();
+				GraphVis[2]=graphVisibility.GetGraphCVis();
+				GraphVis[3]=graphVisibility.GetGraphDVis();
+				GraphVis[4]=graphVisibility.GetGraphEVis();
+				GraphVis[5]=graphVisibility.GetGraphFVis();
 				for(int I = 0; I<MAX_CHAN; I++)
 				{
 					ShowChannel(I+1, true, GraphVis[I]);
@@ -3690,13 +3687,13 @@ namespace Universal
 			
 			CCaseFile caseFile = GetCurrentCase();
 			// Maps the box's channel number to a pod index. When no pod has that number,
-			// getChanNum returns -1.
-			int channel = getChanNum(1);
-			if(channel < 0)
+			// GetPodIndex returns -1.
+			int pod = GetPodIndex(1);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3705,12 +3702,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(2);
-			if(channel<0)
+			int pod = GetPodIndex(2);
+			if(pod<0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3719,12 +3716,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(3);
-			if(channel<0)
+			int pod = GetPodIndex(3);
+			if(pod<0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 
@@ -3733,12 +3730,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(4);
-			if(channel < 0)
+			int pod = GetPodIndex(4);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3747,12 +3744,12 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(5);
-			if(channel < 0)
+			int pod = GetPodIndex(5);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
@@ -3761,16 +3758,16 @@ namespace Universal
 			if (m_IgnoreEditEvents) return;
 			
 			CCaseFile caseFile = GetCurrentCase();
-			int channel = getChanNum(6);
-			if(channel < 0)
+			int pod = GetPodIndex(6);
+			if(pod < 0)
 				return;
 			if (caseFile != null)
 			{
-				caseFile.SetUserRefLevel(channel, Utilities.ToInt32((string)(((TextBox)sender).Text), -1));
+				caseFile.SetUserRefLevel(pod, Utilities.ToInt32(((TextBox)sender).Text, -1));
 			}
 		}
 		
-		private int getChanNum(int value)
+		private int GetPodIndex(int channel)
 		{
 			
 			int retval = -1;
@@ -3778,9 +3775,9 @@ namespace Universal
 			// get the current case
 			CCaseFile caseFile = GetCurrentCase();
 			
-			for(int i = 0; i < 6; i++)
+			for(int i = 0; i < MAX_CHAN; i++)
 			{
-				if(caseFile.GetPodNum(i) == value)
+				if(caseFile.GetPodNum(i) == channel)
 				{
 					return i;
 				}
@@ -3823,8 +3820,8 @@ namespace Universal
 		private void SpO2Button_Click(object sender, EventArgs e)
 		{
 			SpO2Stats editform = new SpO2Stats();
-			COptions local = new COptions();
-			int desatval = local.GetDesatVal();
+			COptions savedOptions = new COptions();
+			int desatval = savedOptions.GetDesatVal();
 			editform.SetDesatVal(desatval);
 			editform.Visible = true;
 			for(int I = 1; I <= MAX_CHAN; I++)
