@@ -950,7 +950,7 @@ namespace Universal
 			position.Y += labelSize.Height * LINE_SPACING;
 			
 			// Avg Pulse below...
-			tempstring = (Calc.PulseAvg).ToString(Utilities.DOUBLE_FORMAT);
+			tempstring = (Calc.LowPulseAvg).ToString(Utilities.DOUBLE_FORMAT);
 			Canvas.DrawString(tempstring, normalFont, Brushes.Black, position);
 			position.Y += labelSize.Height * LINE_SPACING;
 			
@@ -3813,7 +3813,7 @@ namespace Universal
 				editform.AvgSpO2BelowCh(Calc.LowSpO2Avg, channel);
 				editform.MinSpO2ValueCh(Calc.MinSpO2, channel);
 				editform.LowPulseCh(Calc.MinPulse, channel);
-				editform.AvgLowPulseCh(Calc.PulseAvg, channel);		
+				editform.AvgLowPulseCh(Calc.LowPulseAvg, channel);		
 			}
 		}
 		

@@ -30,7 +30,7 @@ namespace Universal
         private double m_MaxTimeSpO2;
         private double m_LowSpO2Avg;
         private int m_MinSpO2;
-        private double m_PulseAvg;
+        private double m_LowPulseAvg;
         private int m_MinPulse;
 
         #endregion
@@ -113,7 +113,7 @@ namespace Universal
             }
             m_SpO2Avg = Mean( sum, count );
             m_LowSpO2Avg = Mean( lowSum, lowCount );
-            m_PulseAvg = Mean( pulseSum, pulseCount );
+            m_LowPulseAvg = Mean( pulseSum, pulseCount );
             m_MinSpO2 = ( count > 0 ) ? (int)minSpO2 : 0;
             m_MinPulse = ( minPulse < double.MaxValue ) ? (int)minPulse : 0;
         }
@@ -131,7 +131,7 @@ namespace Universal
             m_MaxTimeSpO2 = 0.0;
             m_LowSpO2Avg = 0.0;
             m_MinSpO2 = 0;
-            m_PulseAvg = 0.0;
+            m_LowPulseAvg = 0.0;
             m_MinPulse = 0;
         }
 
@@ -181,8 +181,8 @@ namespace Universal
             get { return m_MinSpO2; }
         }
 
-        public double PulseAvg {
-            get { return m_PulseAvg; }
+        public double LowPulseAvg {
+            get { return m_LowPulseAvg; }
         }
 
         public int MinPulse {
