@@ -324,16 +324,16 @@ namespace Universal
         }
 
         /// <summary>
-        /// HbiVal and PulseVal hold the visibility flags read from the HbI and Pulse visible
+        /// HbiVis and PulseVis hold the visibility flags read from the HbI and Pulse visible
         /// settings.
         /// </summary>
-        public bool HbiVal
+        public bool HbiVis
         {
             get { return m_HbiVis; }
             set { m_HbiVis = value; }
         }
 
-        public bool PulseVal
+        public bool PulseVis
         {
             get { return m_PulseVis; }
             set { m_PulseVis = value; }

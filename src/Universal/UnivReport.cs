@@ -2326,8 +2326,8 @@ namespace Universal
 		protected override void OptionsChangedTriggered(COptions Options)
 		{
 			base.OptionsChangedTriggered(Options);
-			HBIVisible = Options.HbiVal;
-			PulseVisible = Options.PulseVal;
+			HBIVisible = Options.HbiVis;
+			PulseVisible = Options.PulseVis;
 			CCaseFile caseFile = GetCurrentCase();
 			if (caseFile != null)
 			{
