@@ -684,42 +684,42 @@ namespace Universal
 					// Columns are chosen by channel number (1 to 6), not by pod index, so each
 					// channel keeps its column whatever order the pods come in.
 					float currentpos = columns[(currentCase.GetPodNum(i)-1)];
-					switch((i).ToString())
+					switch(i)
 					{
 						// Pods that are not pulse-ox get seven dashes, matching the seven SpO2
 						// rows.
-						case("0"):
+						case 0:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc1, currentpos);
 						else
 						BlankTableData(Canvas, Rect, NormalFont, point, labelSize, currentpos, 7); 
 						break;
-					case("1"):
+					case 1:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc2, currentpos);
 						else
 						BlankTableData(Canvas, Rect, NormalFont, point, labelSize, currentpos, 7); 
 				
 						break;
-					case("2"):
+					case 2:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc3, currentpos);
 						else
 						BlankTableData(Canvas, Rect, NormalFont, point, labelSize, currentpos, 7); 
 						break;
-					case("3"):
+					case 3:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc4, currentpos);
 						else
 						BlankTableData(Canvas, Rect, NormalFont, point, labelSize, currentpos, 7); 
 						break;
-					case("4"):
+					case 4:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc5, currentpos);
 						else
 						BlankTableData(Canvas, Rect, NormalFont, point, labelSize, currentpos, 7); 
 						break;
-					case("5"):
+					case 5:
 						if(PodID[i] == PULSEOX)
 							SpO2TableData(Canvas, Rect, currentCase, NormalFont, point, labelSize, m_Calc6, currentpos);
 						else
