@@ -112,11 +112,11 @@ namespace Universal
         }
 
         /// <summary>
-        /// does CRC calcuation on myArray
+        /// does CRC calcuation on bytes
         /// </summary>
         /// <param name="crc">value of the crc before the next update</param>
-        /// <param name="bytes">individual byte to run thru the crc algorithm</param>
-        /// <returns>the CRC value for the last byte of the list</returns>
+        /// <param name="bytes">the packet's bytes to run thru the crc algorithm</param>
+        /// <returns>the CRC value of the packet</returns>
         private UInt16 CRC_ccitt_update(UInt16 crc, List<byte> bytes)
         {
 

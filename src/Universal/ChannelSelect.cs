@@ -280,7 +280,7 @@ namespace Universal
                     break;
             }
 
-            // Codes are one-based, so item 0 reads as 1 and 6 as 6. No selection (index -1) or a
+            // Codes are one-based, so item 0 reads as 1 and 5 as 6. No selection (index -1) or a
             // channel outside 0 to 5 gives 0.
             return selindex + 1;
         }
