@@ -5,7 +5,7 @@ recordings.bin: two recordings, then the end marker. The first has a regional po
 rSO2, HbI) and a pulse-ox pod (ID 2: SpO2, pulse), 10 minutes at 2 s, with event flags in
 percent bytes; the second has the regional pod only, 5 minutes. checksum-error.bin: the same,
 with a wrong checksum in the second recording.
-Packet layout: the "Recording packet" section of the project's plan (COxiData, CElratroUniv).
+Packet layout: as COxiData and CElratroUniv read it.
 """
 import datetime, math, os, struct
 

@@ -9,7 +9,7 @@ namespace Universal.Tests
 {
     /// <summary>
     /// Builds small cases as Generate Case lays them out, and answers the modal dialogs that a
-    /// job opens.
+    /// test opens.
     /// </summary>
     internal static class TestCases
     {
